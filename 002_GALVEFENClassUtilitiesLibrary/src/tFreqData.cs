@@ -67,7 +67,7 @@ namespace GALVEFEN.Class_Utilities_Library
         }
         public enum eTxType
         {
-            Fixed, Variable, Coded, NMFS_Coded, CodedwithData
+            Fixed, Variable, Coded, NMFS_Coded, CodedwithData, VarSTSO_37_KHz, VarSTSO_46_KHz
         }
 
         int iFreqRange;

@@ -280,20 +280,20 @@ namespace GALVEFEN.PCForms_R4500
 
             fEventClicked = true;
 
-            Rec.MsgStatus = tRecComm.eMsgStatus.Starting;
+            Rec.MsgStatus = tRecComm.eMsgStatus.Idle;
             Thread thrdDownload = new Thread(Rec.GetFreqTables);
             thrdDownload.Start();
 
             // The UI thread keeps pumping messages every 50 ms until the worker reports Done or
             // Error. Errors are then read through Rec.ErrorMessage().
-            while (Rec.MsgStatus is not tRecComm.eMsgStatus.Done and not tRecComm.eMsgStatus.Error)
+            while (Rec.MsgStatus is not tRecComm.eMsgStatus.FreqTableComplete and not tRecComm.eMsgStatus.Fail)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
             }
 
             // MsgStatus is put back to Starting so the next request begins from a known state.
-            Rec.MsgStatus = tRecComm.eMsgStatus.Starting;
+            Rec.MsgStatus = tRecComm.eMsgStatus.Idle;
 
             if ((strErrTxt = Rec.ErrorMessage()) != "")
             {
@@ -308,7 +308,7 @@ namespace GALVEFEN.PCForms_R4500
 
             // The source is rebuilt from Rec, so TblFreq must be re-read from it before the grids
             // are filled.
-            frData = new tFreqData(Rec, tFreqData.eSource.Recorder);
+            frData = new tFreqData(Rec, tFreqData.eSource.Receiver);
 
             // Load data into screen and freq structures
             frData.strFreqRange = Convert.ToString(Rec.iFreqRange);
@@ -444,7 +444,7 @@ namespace GALVEFEN.PCForms_R4500
             {
                 // A table is sent only if it holds at least one entry and the caller flagged it in
                 // fSendTbls.
-                if (frData.iTblSz[iTbl] > 0 && fSendTbls[iTbl])
+                if (frData.TableSizes[iTbl] > 0 && fSendTbls[iTbl])
                 {
                     // A fresh array per table keeps values from the previous table from leaking
                     // into this one.
@@ -508,7 +508,7 @@ namespace GALVEFEN.PCForms_R4500
                     thrdFreqSend.Start();
 
                     // Waits for the send thread to report Done while keeping the form responsive.
-                    while (Rec.MsgStatus != tRecComm.eMsgStatus.Done)
+                    while (Rec.MsgStatus != tRecComm.eMsgStatus.FreqTableComplete)
                     {
                         Application.DoEvents();
                         Thread.Sleep(50);
@@ -516,13 +516,13 @@ namespace GALVEFEN.PCForms_R4500
 
                     // The status is cleared before the error check so that the next table's wait
                     // starts from None.
-                    Rec.MsgStatus = tRecComm.eMsgStatus.None;
+                    Rec.MsgStatus = tRecComm.eMsgStatus.NA;
 
                     if ((strErrTxt = Rec.ErrorMessage()) != "")
                     {
                         strErrTxt += @"      *** Frequency Send Aborted! ***";
                         MessageBox.Show(strErrTxt, @"GALVEFENWinRec Status Box");
-                        Rec.MsgStatus = tRecComm.eMsgStatus.Starting;
+                        Rec.MsgStatus = tRecComm.eMsgStatus.Idle;
                         Rec.strStatusTxt = "";
                         Rec.strErrTxt = "";
                         Rec.strCntTxt = "";
@@ -543,7 +543,7 @@ namespace GALVEFEN.PCForms_R4500
             MessageBox.Show(@"Frequencies have been sent.", @"GALVEFENWinRec Status Box");
             Rec.strStatusTxt = @"   Frequencies have been sent.   ";
             Rec.strCntTxt = "";
-            Rec.MsgStatus = tRecComm.eMsgStatus.Starting;
+            Rec.MsgStatus = tRecComm.eMsgStatus.Idle;
             Rec.strStatusTxt = "";
             Rec.strErrTxt = "";
 
@@ -1242,7 +1242,7 @@ namespace GALVEFEN.PCForms_R4500
                         {
                             if (!DBNull.Value.Equals(TblFreq.Rows[iRow][iIdx]))
                             {
-                                frData.iTblSz[iIdx] = iRow + 1;
+                                frData.TableSizes[iIdx] = iRow + 1;
                             }
                             iIdx += 1;
                         }
@@ -1320,7 +1320,7 @@ namespace GALVEFEN.PCForms_R4500
                     {
                         if (!DBNull.Value.Equals(TblFreq.Rows[iRowIdx][iIdx]))
                         {
-                            frData.iTblSz[iIdx] = iRowIdx + 1;
+                            frData.TableSizes[iIdx] = iRowIdx + 1;
                         }
 
                         iIdx += 1;

@@ -229,7 +229,7 @@ namespace GALVEFEN.PCForms_R4500
 
             if (radioBtnViewFreqTbl.Checked)
             {
-                tFreqData freqData = new tFreqData(Rec, tFreqData.eSource.eRecvr);
+                tFreqData freqData = new tFreqData(Rec, tFreqData.eSource.Receiver);
 
                 frmNumFreqTables frmNumFreqTables = new frmNumFreqTables(false, freqData);
                 frmNumFreqTables.cmdLoad.Text = "Load";
@@ -241,7 +241,7 @@ namespace GALVEFEN.PCForms_R4500
 
             if (radioBtnEditFreqTbl.Checked)
             {
-                tFreqData freqData = new tFreqData(Rec, tFreqData.eSource.eRecvr);
+                tFreqData freqData = new tFreqData(Rec, tFreqData.eSource.Receiver);
 
                 frmNumFreqTables frmNumFreqTables = new frmNumFreqTables(true, freqData);
                 frmNumFreqTables.cmdLoad.Text = "Load";
@@ -582,7 +582,7 @@ namespace GALVEFEN.PCForms_R4500
                 {
                     // A disconnected link always returns MsgStatus to eReady, which the connect
                     // attempt below requires.
-                    Rec.MsgStatus = tRecComm.eMsgStatus.eReady;         // enable auto connect
+                    Rec.MsgStatus = tRecComm.eMsgStatus.Idle;         // enable auto connect
                     
                     // iAutoConnectTime is a wait counted in ticks. Each failed StartupQuery adds
                     // 4, so starting from 15 the wait goes 15, 19, 23 and so on. After 42 failures
@@ -614,7 +614,7 @@ namespace GALVEFEN.PCForms_R4500
                 // iTickCnt is reset after every attempt, so the gap between attempts is
                 // iAutoConnectTime ticks of 300 ms. For example, 19 ticks is about 5.7 s. An
                 // attempt needs MsgStatus eReady, automatic connect on, and no current connection.
-                if (Rec.MsgStatus == tRecComm.eMsgStatus.eReady && mnuAutomaticConnect.Checked && !Rec.fConnected && iTickCnt >= iAutoConnectTime)
+                if (Rec.MsgStatus == tRecComm.eMsgStatus.Idle && mnuAutomaticConnect.Checked && !Rec.fConnected && iTickCnt >= iAutoConnectTime)
                 {
                     Rec.strErrTxt = "";
                     Rec.strCntTxt = "";
@@ -644,7 +644,7 @@ namespace GALVEFEN.PCForms_R4500
                             SetModel();
                         }
                     }
-                    Rec.MsgStatus = tRecComm.eMsgStatus.eReady;
+                    Rec.MsgStatus = tRecComm.eMsgStatus.Idle;
                     iTickCnt = 0;
                 }
 
@@ -682,7 +682,7 @@ namespace GALVEFEN.PCForms_R4500
                 toolStripStatusLblErr.Text = Rec.strErrTxt;
 
                 Rec.strCntTxt = "";
-                if (Rec.Error != tRecComm.eErrorType.eNoError)
+                if (Rec.Error != tRecComm.eErrorType.NA)
                 {
                     Rec.strErrTxt = "";
                 }

@@ -138,7 +138,7 @@ namespace GALVEFEN.PCForms_R4500
             }
             if (this.radioBtnGetAllMemory.Checked)
             {
-                this.Rec.OffloadType = tRecComm.eDataType.AERIAL_11_BYTE;
+                this.Rec.OffloadType = tRecComm.eDataType.All;
                 // All memory ignores the entered count and start and requests the full capacity.
                 this.ProgressBarOffloadData.Maximum = this.Rec.ciMaxNumTargetsInMem;
                 this.Rec.iNumBlocksToOffload = this.Rec.ciMaxNumTargetsInMem;
@@ -148,7 +148,7 @@ namespace GALVEFEN.PCForms_R4500
             {
                 if (this.radioBtnDeletedData.Checked)
                 {
-                    this.Rec.OffloadType = tRecComm.eDataType.DELETED_DATA;
+                    this.Rec.OffloadType = tRecComm.eDataType.Deleted;
                     this.ProgressBarOffloadData.Maximum = this.Rec.iNumDeletedDataBlocks;
                     this.lblOffloadInfo.Text = "Recovering Deleted Data...";
                     // All checks run before any control is hidden, so returning here leaves the
@@ -165,19 +165,19 @@ namespace GALVEFEN.PCForms_R4500
                 }
                 else
                 {
-					// Stored-data counts from 42728 to 42983 are offloaded as MIXED_DATA, with the
+					// Stored-data counts from 42728 to 42983 are offloaded as Bypass1, with the
 					// bar fixed at 42984. For example, 42800 blocks gives a bar maximum of 42984,
-					// while 42727 or 42984 blocks use AERIAL_11_BYTE with the bar maximum equal to
+					// while 42727 or 42984 blocks use Stored with the bar maximum equal to
 					// the count.
 					if (this.Rec.iNumBlocksToOffload > 42727 & this.Rec.iNumBlocksToOffload < 42984)
 					{
 						this.ProgressBarOffloadData.Maximum = 42984;
-						this.Rec.OffloadType = tRecComm.eDataType.MIXED_DATA;
+						this.Rec.OffloadType = tRecComm.eDataType.Bypass1;
 					}
 					else
 					{
 						this.ProgressBarOffloadData.Maximum = this.Rec.iNumBlocksToOffload;
-						this.Rec.OffloadType = tRecComm.eDataType.AERIAL_11_BYTE;
+						this.Rec.OffloadType = tRecComm.eDataType.Stored;
 					}
                     this.lblOffloadInfo.Text = "Offloading Stored Data...";
                     if (this.Rec.iNumBlocksToOffload > this.Rec.ciMaxNumTargetsInMem)
@@ -215,9 +215,9 @@ namespace GALVEFEN.PCForms_R4500
             // and Error from that shared object while the download runs.
             new Thread(new ThreadStart(this.Rec.GetBlockData)).Start();
             // This loop blocks the handler but keeps the UI pumping. It ends when the worker
-            // reports COMPLETED or ERROR, or when the timer tick resets the status to START after
+            // reports OffloadComplete or Fail, or when the timer tick resets the status to Idle after
             // saving.
-            while ((this.Rec.MsgStatus != tRecComm.eMsgStatus.COMPLETED) & (this.Rec.MsgStatus != tRecComm.eMsgStatus.ERROR) & (this.Rec.MsgStatus != tRecComm.eMsgStatus.START))
+            while ((this.Rec.MsgStatus != tRecComm.eMsgStatus.OffloadComplete) & (this.Rec.MsgStatus != tRecComm.eMsgStatus.Fail) & (this.Rec.MsgStatus != tRecComm.eMsgStatus.Idle))
             {
                 // DoEvents lets timer ticks run here. The progress display and SaveOffloadData
                 // therefore run on the UI thread while this handler is still on the stack.
@@ -241,12 +241,12 @@ namespace GALVEFEN.PCForms_R4500
             // Validated handlers.
             this.iMaxNumOffloadBlk = Convert.ToInt32(this.txtNumBlksToOffload.Text);
             this.txtStartBlkNum.Text = "0";
-            if (this.Rec.MsgStatus == tRecComm.eMsgStatus.ERROR)
+            if (this.Rec.MsgStatus == tRecComm.eMsgStatus.Fail)
             {
                 this.strMsg = "Error 80: Unable to get information from ";
                 this.strMsg += "the receiver needed to offload.";
             }
-            if (this.Rec.Error == tRecComm.eErrorType.NOT_CONNECTED)
+            if (this.Rec.Error == tRecComm.eErrorType.NotConnected)
             {
                 this.strMsg = "Error 81: Receiver is not shown as connected. ";
                 this.strMsg += "Check reciever/connection. \n\n - Verify com port";
@@ -255,7 +255,7 @@ namespace GALVEFEN.PCForms_R4500
             }
             // Both conditions share one message box. When both are set, the not-connected text
             // wins because it is assigned last.
-            if (this.Rec.MsgStatus == tRecComm.eMsgStatus.ERROR | this.Rec.Error == tRecComm.eErrorType.NOT_CONNECTED)
+            if (this.Rec.MsgStatus == tRecComm.eMsgStatus.Fail | this.Rec.Error == tRecComm.eErrorType.NotConnected)
             {
                 MessageBox.Show(this.strMsg, "GALVEFENWinRec Status Box");
                 this.Close();
@@ -268,7 +268,7 @@ namespace GALVEFEN.PCForms_R4500
             this.lblNumBlksRec.Text = "Total Blocks Received: " + sNumBlksRec;
             this.ProgressBarOffloadData.Value = this.Rec.iNumBlksReceived;
             this.ProgressBarOffloadData.PerformStep();
-            if (this.Rec.Error == tRecComm.eErrorType.CHANGE_TO_LOWEST_ERR)
+            if (this.Rec.Error == tRecComm.eErrorType.BadLowFreqRetrieval)
             {
                 // The timer is stopped before the modal MessageBox because the box pumps messages.
                 // A running timer would keep firing ticks behind it and show the error again.
@@ -279,7 +279,7 @@ namespace GALVEFEN.PCForms_R4500
                 this.tmrOffloadScreenUpdate.Enabled = false;
                 this.Close();
             }
-            else if (this.Rec.MsgStatus == tRecComm.eMsgStatus.COMPLETED)
+            else if (this.Rec.MsgStatus == tRecComm.eMsgStatus.OffloadComplete)
             {
                 this.tmrOffloadScreenUpdate.Stop();
                 this.tmrOffloadScreenUpdate.Enabled = false;
@@ -294,9 +294,9 @@ namespace GALVEFEN.PCForms_R4500
                 {
                     MessageBox.Show("Error frmOffload Security Exception 70: " + e1.Message, "GALVEFENWinRec Status Box");
                 }
-                // Resetting to START stops later ticks from saving the same data again, and it
+                // Resetting to Idle stops later ticks from saving the same data again, and it
                 // ends the wait loop in cmbOffload_Click, which then closes the dialog.
-                this.Rec.MsgStatus = tRecComm.eMsgStatus.START;
+                this.Rec.MsgStatus = tRecComm.eMsgStatus.Idle;
                 this.Rec.iNumBlksReceived = 0;
             }
             this.ProgressBarOffloadData.Refresh();
@@ -376,7 +376,7 @@ namespace GALVEFEN.PCForms_R4500
             string sFilename;
             string sDir;
             string sVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            tFileSave t4500FileSave = new tFileSave(this.Rec.bRawDataIn, tFileSave.eSource.SRC_OFFLOAD, this.Rec.ConfigRec.Info.sModel, sVersion);
+            tFileSave t4500FileSave = new tFileSave(this.Rec.bRawDataIn, tFileSave.eSource.PC, this.Rec.ConfigRec.Info.sModel, sVersion);
             int iModel = this.Rec.ConfigRec.iModel;
             t4500FileSave.iLowFreq = this.Rec.iLowestFreq;
             DirectoryInfo oSaveBackUpDir = new DirectoryInfo(this.cstrBackUpDir);
@@ -444,11 +444,11 @@ namespace GALVEFEN.PCForms_R4500
                     // The raw backup is written before translation, so the raw data stays on disk
                     // even if XlateBufData fails.
                     sDir = cstrBackUpDir + "RawData" + sFilename + ".xml";
-                    t4500FileSave.RawData(sDir, this.Rec.bRawDataIn, tFileSave.eSource.SRC_OFFLOAD, this.Rec.ConfigRec.Info.sModel);
+                    t4500FileSave.RawData(sDir, this.Rec.bRawDataIn, tFileSave.eSource.PC, this.Rec.ConfigRec.Info.sModel);
                     if (this.radioBtn4Digits.Checked)
-                        t4500FileSave.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.FOUR_DIGITS;
+                        t4500FileSave.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.FourDigits;
                     else
-                        t4500FileSave.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.FULL_FREQUENCY;
+                        t4500FileSave.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.SixDigits;
                     // XlateBufData writes into sDiag through its out parameter, so the code in the
                     // error message comes from inside the translation.
                     if (!t4500FileSave.XlateBufData(SaveFileDlg.FileName, this.radioBtnParameterYes.Checked, this.radioBtnUTM.Checked, this.radioBtnStandard.Checked, out sDiag, sDir))

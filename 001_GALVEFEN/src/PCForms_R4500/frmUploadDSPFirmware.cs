@@ -39,13 +39,13 @@ namespace GALVEFEN.PCForms_R4500
 		}
 
 		/// <summary>
-		/// Setting MSG_CANCELLED also ends the wait loop in btnUploadFile_Click.
+		/// Setting Fail also ends the wait loop in btnUploadFile_Click.
 		/// </summary>
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
 			Rec.strStatusTxt = "";
 			Rec.strErrTxt = "";
-			Rec.MsgStatus = tRecComm.eMsgStatus.MSG_CANCELLED;
+			Rec.MsgStatus = tRecComm.eMsgStatus.Fail;
 			this.Refresh();
 			this.Close();
 		} // end of btnCancel_Click Method...
@@ -106,8 +106,8 @@ namespace GALVEFEN.PCForms_R4500
 					fDspUpdateComplete = false;
 					// Keeps the UI thread pumping messages so timer ticks and the Cancel button
 					// still run. Ends when a tick reports completion or the status becomes
-					// MSG_CANCELLED.
-					while (!fDspUpdateComplete && Rec.MsgStatus != tRecComm.eMsgStatus.MSG_CANCELLED)
+					// Fail.
+					while (!fDspUpdateComplete && Rec.MsgStatus != tRecComm.eMsgStatus.Fail)
 					{
 						System.Windows.Forms.Application.DoEvents();
 						System.Threading.Thread.Sleep(5);
@@ -142,17 +142,17 @@ namespace GALVEFEN.PCForms_R4500
             this.UploadProgressBar.Value = Rec.iNumBlksSent;			
 			this.UploadProgressBar.PerformStep();
             this.Refresh();
-			uint uiErrorValue = Rec.Error;
+			uint uiErrorValue = (uint)Rec.Error;
 			tRecComm.eMsgStatus thisStatus = Rec.MsgStatus;
 			switch (thisStatus)
 			{
-				case tRecComm.eMsgStatus.MSG_COMPLETE:
+				case tRecComm.eMsgStatus.DspUpdateComplete:
 					// Stopped before the message box, whose message loop would otherwise keep
 					// firing ticks and repeat this branch.
 					this.tmrSendFirmwareScreenUpdate.Stop();
 					this.tmrSendFirmwareScreenUpdate.Enabled = false;
 					this.btnCancel.Visible = true;
-					Rec.MsgStatus = tRecComm.eMsgStatus.MSG_IDLE;
+					Rec.MsgStatus = tRecComm.eMsgStatus.Idle;
 					Rec.bNumPktsSent = 0;
 					this.LblProgress.Text = "DSP firmware upload complete.";
 					MessageBox.Show("DSP Firmware was sent to the receiver. *** Restart receiver, check if transfer was successful! ***");
@@ -165,7 +165,7 @@ namespace GALVEFEN.PCForms_R4500
 					this.Refresh();
 					break;
 
-				case tRecComm.eMsgStatus.MSG_CANCELLED:
+				case tRecComm.eMsgStatus.Fail:
 					this.UploadProgressBar.Visible = false;
 					this.tmrSendFirmwareScreenUpdate.Stop();
 					this.LblProgress.Text = "Unable to send the DSP firmware to the receiver.";

@@ -98,7 +98,7 @@ namespace GALVEFEN.PCForms_R4500
             myStream.Close();
             this.Refresh();
             //
-            FS = new tFileSave(RawDataTab, tFileSave.eSource.STD_DATA, false, sModel, sDiagVersion);
+            FS = new tFileSave(RawDataTab, tFileSave.eSource.PC, false, sModel, sDiagVersion);
             string sFilenameXlt;
             sFilenameXlt = xmlfile;
             sDiag = "0820";
@@ -123,12 +123,12 @@ namespace GALVEFEN.PCForms_R4500
             {
               // The frequency group starts hidden, so this designer default applies unless the
               // group is shown.
-              FS.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.SHORT;
+              FS.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.FourDigits;
               FS.iLowFreq = 0;
             }
             else
             {
-              FS.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.FULL;
+              FS.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.SixDigits;
               // numLowFreq allows 40 to 150, default 150. It is read only for full frequency.
               FS.iLowFreq = Convert.ToInt32(numLowFreq.Value);
             }
