@@ -459,6 +459,18 @@ namespace GALVEFEN.Class_Utilities_Library
                     // has Row_Id 6 and maps to TblFreq row 0, Row_Id 7 maps to row 4, and so on,
                     // four rows per entry.
                     ir = (iRowNow - 6) * 4;
+                    // The first cell that reaches a new block of four rows adds that block and starts
+                    // at column 0 unless its Index names another. Later cells of the same
+                    // spreadsheet row go to the column taken from Index, or to the previous column
+                    // plus one.
+                    if (ir + 1 > TblFreq.Rows.Count)
+                    {
+                        TblFreq.Rows.Add(TblFreq.NewRow());
+                        TblFreq.Rows.Add(TblFreq.NewRow());
+                        TblFreq.Rows.Add(TblFreq.NewRow());
+                        TblFreq.Rows.Add(TblFreq.NewRow());
+                        ic = 0;
+                    }
                     if (iTableNum == 0) // this is a multi-page table read
                     {
                         if (TblCell.Columns.Count > 2) // this checks for the 'index' column indicating that the
@@ -479,17 +491,6 @@ namespace GALVEFEN.Class_Utilities_Library
                     else // singel page reading only one page of freqs in column 0
                     {
                         ic = iTableNum - 1;
-                    }
-                    // The first cell that reaches a new block of four rows adds that block and is
-                    // written to column 0. Later cells of the same spreadsheet row go to the
-                    // column taken from Index, or to the previous column plus one.
-                    if (ir + 1 > TblFreq.Rows.Count)
-                    {
-                        TblFreq.Rows.Add(TblFreq.NewRow());
-                        TblFreq.Rows.Add(TblFreq.NewRow());
-                        TblFreq.Rows.Add(TblFreq.NewRow());
-                        TblFreq.Rows.Add(TblFreq.NewRow());
-                        ic = 0;
                     }
                     // Each entry reads four consecutive Data rows. ii is advanced three times here
                     // and once more by the loop, so the next pass starts at the following entry.
