@@ -185,7 +185,7 @@ def main():
     parser = argparse.ArgumentParser(description=__doc__)
     parser.add_argument('--port', type=int, default=1, help='link the pseudo-terminal as COM<port>')
     parser.add_argument('--model', default='R4500S', choices=sorted(MODEL_REVISION))
-    parser.add_argument('--lowest', type=int, default=148000, help='lowest frequency in kHz')
+    parser.add_argument('--lowest', type=int, default=150000, help='lowest frequency in kHz')
     parser.add_argument('--range', type=int, default=4000, help='frequency range in kHz')
     parser.add_argument('--records', help='raw file of stored records, 11 bytes a record')
     parser.add_argument('--firmware', default='dsp_firmware.bin', help='file the uploaded DSP firmware is written to')

@@ -67,20 +67,20 @@ namespace GALVEFEN.Tests
                 Rec.iFreqTableNum = 3;
                 Rec.iTxType = 0;
                 Rec.iFreqTable = new int[300];
-                Rec.iFreqTable[0] = 148100;
-                Rec.iFreqTable[1] = 151950;
+                Rec.iFreqTable[0] = 150100;
+                Rec.iFreqTable[1] = 153950;
                 Rec.iFreqCnt = 2;
                 Rec.SendFreqTable();
                 Assert.Equal(tRecComm.eErrorType.NA, Rec.Error);
-                Assert.Contains("set frequency table 3: fixed, 148100 151950", receiver.Output);
+                Assert.Contains("set frequency table 3: fixed, 150100 153950", receiver.Output);
 
                 Assert.True(Rec.GetFreqTable(3, false));
                 Assert.Equal(tRecComm.eErrorType.NA, Rec.Error);
-                Assert.Equal("148100", Rec.TblFreq.Rows[0][2]);
-                Assert.Equal("151950", Rec.TblFreq.Rows[1][2]);
+                Assert.Equal("150100", Rec.TblFreq.Rows[0][2]);
+                Assert.Equal("153950", Rec.TblFreq.Rows[1][2]);
 
                 // A frequency beyond lowest + range is refused before anything is sent.
-                Rec.iFreqTable[1] = 152001;
+                Rec.iFreqTable[1] = 154001;
                 Rec.SendFreqTable();
                 Assert.Equal(tRecComm.eErrorType.illegalFrequency, Rec.Error);
             }

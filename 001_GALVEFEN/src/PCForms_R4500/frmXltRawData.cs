@@ -129,8 +129,9 @@ namespace GALVEFEN.PCForms_R4500
             else
             {
               FS.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.SixDigits;
-              // numLowFreq allows 40 to 150, default 150. It is read only for full frequency.
-              FS.iLowFreq = Convert.ToInt32(numLowFreq.Value);
+              // numLowFreq allows 40 to 150 MHz, default 150; the data is in kHz. It is read only
+              // for full frequency.
+              FS.iLowFreq = Convert.ToInt32(numLowFreq.Value) * 1000;
             }
 						//
             
