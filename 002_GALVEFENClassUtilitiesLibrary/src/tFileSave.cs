@@ -1606,7 +1606,9 @@ namespace GALVEFEN.Class_Utilities_Library
               }
               sMiles = "1060";
               iSecYr = (byte)TblRaw.Rows[i][0];
-              iNextSecYr = (byte)TblRaw.Rows[i + 1][0];
+              // The row after the last whole block is empty when the data ends on a block
+              // boundary, as a table of whole records does; its first byte then counts as 0.
+              iNextSecYr = TblRaw.Rows[i + 1][0] is byte bNextSecYr ? bNextSecYr : 0;
               // Bytes 7 and 8 are joined as decimal text, not as a 16-bit value. Bytes 2 and 45
               // give "245", and bytes 1 and 5 give "15". The 300 limit below compares that joined
               // number.
