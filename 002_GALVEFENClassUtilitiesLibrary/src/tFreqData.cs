@@ -111,13 +111,11 @@ namespace GALVEFEN.Class_Utilities_Library
             // loads and Dispose act on the receiver's own table.
             if (Src == eSource.Receiver)
             {
-                string strFR = "0000";
-                string strLF = "000000";
                 TblFreq = Rec.TblFreq;
                 iLowFreq = Rec.iLowestFreq;
-                strLF = Convert.ToString(iLowFreq);
+                strLowestFreq = Convert.ToString(iLowFreq);
                 iFreqRange = Rec.iFreqRange;
-                strFR = Convert.ToString(iFreqRange);
+                strFreqRange = Convert.ToString(iFreqRange);
                 // Only iTxType 1 counts as variable; every other value is treated as fixed. Only
                 // strTxType is set here, and TxType keeps its default, Fixed.
                 if (Rec.iTxType == 1)

@@ -1,11 +1,12 @@
-// Stand-in: patches the places where Mono's System.IO.Ports and RegistryPermission fall short of
-// .NET Framework, so the program's own code runs unchanged under Mono (see shared NOTES, README).
+// Stand-in: patches the places where Mono's System.IO.Ports, RegistryPermission and DataGridView fall
+// short of .NET Framework, so the program's own code runs unchanged under Mono (see shared NOTES, README).
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Reflection;
 using System.Security.Permissions;
 using System.Threading;
+using System.Windows.Forms;
 using HarmonyLib;
 
 namespace MonoStart
@@ -37,6 +38,24 @@ namespace MonoStart
             // Mono's AddPathList takes one access flag at a time.
             harmony.Patch(AccessTools.Method(typeof(RegistryPermission), "AddPathList", new[] { typeof(RegistryPermissionAccess), typeof(string) }),
                 prefix: new HarmonyMethod(typeof(MonoPatches), nameof(AddPathListPrefix)));
+            // Mono throws for values beyond the row's cells; .NET ignores them.
+            harmony.Patch(AccessTools.Method(typeof(DataGridViewRow), "SetValues"),
+                prefix: new HarmonyMethod(typeof(MonoPatches), nameof(SetValuesPrefix)));
+            // Mono's row header cell takes only strings; .NET shows any value as text.
+            harmony.Patch(AccessTools.Method(typeof(DataGridViewRowHeaderCell), "SetValue"),
+                prefix: new HarmonyMethod(typeof(MonoPatches), nameof(HeaderSetValuePrefix)));
+        }
+
+        static void HeaderSetValuePrefix(ref object value)
+        {
+            if (value != null && !(value is string))
+                value = Convert.ToString(value);
+        }
+
+        static void SetValuesPrefix(DataGridViewRow __instance, ref object[] values)
+        {
+            if (values != null && __instance.Cells.Count > 0 && values.Length > __instance.Cells.Count)
+                Array.Resize(ref values, __instance.Cells.Count);
         }
 
         static bool SkipOriginal() => false;

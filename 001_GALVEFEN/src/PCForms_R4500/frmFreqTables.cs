@@ -313,6 +313,9 @@ namespace GALVEFEN.PCForms_R4500
             // Load data into screen and freq structures
             frData.strFreqRange = Convert.ToString(Rec.iFreqRange);
             frData.strLowestFreq = Convert.ToString(Rec.iLowestFreq);
+            // The range check in ProcessEntry uses the receiver's values from now on.
+            iLowFreq = Rec.iLowestFreq;
+            iFreqRange = Rec.iFreqRange;
             TblFreq = frData.TblFreq;
 
             try
@@ -1214,6 +1217,9 @@ namespace GALVEFEN.PCForms_R4500
             try
             {
                 SelectedTable = eTable.TableA;
+                // A reload replaces the rows instead of adding to them.
+                dgvFreqs_A.Rows.Clear();
+                dgvFreqs_B.Rows.Clear();
 
                 for (int iRow = 0; iRow < frData.iNumFreq; iRow++)
                 {

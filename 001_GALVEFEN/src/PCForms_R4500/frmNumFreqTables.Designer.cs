@@ -27,7 +27,7 @@ namespace GALVEFEN.PCForms_R4500
             this.grpTables.ForeColor = System.Drawing.Color.Orange;
             this.grpTables.Location = new System.Drawing.Point(20, 15);
             this.grpTables.Name = "grpTables";
-            this.grpTables.Size = new System.Drawing.Size(280, 230);
+            this.grpTables.Size = new System.Drawing.Size(280, 250);
             this.grpTables.TabIndex = 0;
             this.grpTables.TabStop = false;
             this.grpTables.Text = " Tables to Send, Load or Save ";
@@ -59,7 +59,7 @@ namespace GALVEFEN.PCForms_R4500
             // 
             this.cmdClose.BackColor = System.Drawing.Color.Red;
             this.cmdClose.ForeColor = System.Drawing.Color.Black;
-            this.cmdClose.Location = new System.Drawing.Point(320, 200);
+            this.cmdClose.Location = new System.Drawing.Point(320, 220);
             this.cmdClose.Name = "cmdClose";
             this.cmdClose.Size = new System.Drawing.Size(160, 45);
             this.cmdClose.TabIndex = 3;
@@ -72,7 +72,7 @@ namespace GALVEFEN.PCForms_R4500
             this.AutoScaleDimensions = new System.Drawing.SizeF(10F, 19F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Black;
-            this.ClientSize = new System.Drawing.Size(500, 265);
+            this.ClientSize = new System.Drawing.Size(500, 285);
             this.Controls.Add(this.grpTables);
             this.Controls.Add(this.cmdLoad);
             this.Controls.Add(this.cmdNew);

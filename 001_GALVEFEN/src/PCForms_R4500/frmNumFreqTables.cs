@@ -47,6 +47,7 @@ namespace GALVEFEN.PCForms_R4500
             if (frmLowFreq.iLowestFreq == 0)
                 return;
             frmTxType frmType = new frmTxType();
+            frmType.txtLowFreq.Text = Convert.ToString(frmLowFreq.iLowestFreq);
             frmType.ShowDialog();
             // Blank tables start from an empty table; the entered frequency is in MHz, the
             // tables in kHz.
@@ -94,7 +95,8 @@ namespace GALVEFEN.PCForms_R4500
                     frmTables.fSendTbls[i] = chkTables[i].Checked;
                 frmTables.ExitCondition = frmFreqTables.eExitCondition.Exit;
                 frmTables.ShowDialog();
-                frData = frmTables.frData;
+                // The next Load shows the tables as they were left.
+                freqData = frData = frmTables.frData;
                 try
                 {
                     switch (frmTables.ExitCondition)

@@ -45,10 +45,10 @@ namespace GALVEFEN.PCForms_R4500
         public GroupBox frmDateFormat;
         public RadioButton radioBtnStandard;
         public RadioButton radioBtnJulian;
-        private string cstrSaveDir = "c:\\Example Devices, Inc\\GALVEFENWinRec_4500_12\\Data\\";
-        private string cstrBackUpDir = "c:\\Example Devices, Inc\\GALVEFENWinRec_4500_12\\Backup\\BackupData\\";
-        private string cstrViewDir = "c:\\Example Devices, Inc\\GALVEFENWinRec_4500_12\\ViewData\\";
-        private string sSaveDir = "c:\\Example Devices, Inc\\GALVEFENWinRec_4500_12\\Data\\";
+        private string cstrSaveDir = "c:\\Advanced Telemetry Systems, Inc\\GALVEFENWinRec_4500_12\\Data\\";
+        private string cstrBackUpDir = "c:\\Advanced Telemetry Systems, Inc\\GALVEFENWinRec_4500_12\\Backup\\BackupData\\";
+        private string cstrViewDir = "c:\\Advanced Telemetry Systems, Inc\\GALVEFENWinRec_4500_12\\ViewData\\";
+        private string sSaveDir = "c:\\Advanced Telemetry Systems, Inc\\GALVEFENWinRec_4500_12\\Data\\";
 
         public frmOffload(bool _factoryAccessLevel, string _Model)
         {
@@ -396,7 +396,7 @@ namespace GALVEFEN.PCForms_R4500
                     oSaveViewDir.Create();
                 tR4500Info oModelInfo = new tR4500Info(this.Rec.sModel);
                 new System.Security.Permissions.RegistryPermission(System.Security.Permissions.RegistryPermissionAccess.Read | System.Security.Permissions.RegistryPermissionAccess.Write, "HKEY_CURRENT_USER\\Software\\0");
-                RegistryKey rkComp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("Example Devices, Inc").CreateSubKey("GALVEFENWinRec_4500_12");
+                RegistryKey rkComp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("Advanced Telemetry Systems, Inc").CreateSubKey("GALVEFENWinRec_4500_12");
                 RegistryKey rkCompR4500Test = rkComp.CreateSubKey("Settings");
                 try
                 {
