@@ -23,9 +23,10 @@ MODEL_REVISION = {'R4500C': 1, 'R4500S': 2, 'R4520C': 3, 'R4500N': 4, 'R8500C': 
 # Configuration bytes 9..50 in the layout GetRecConfig decodes.
 DEFAULT_CONFIG = [0, 0, 10, 16, 0, 3, 0, 5, 0, 30, 0, 60, 2, 48, 0, 1, 0, 100, 0, 60, 1, 44,
                   0, 10, 19, 20, 40, 45, 2, 2, 2, 2, 3, 232, 0, 100, 0, 1, 0, 2, 0, 3]
-CONFIG_FIELDS = [('ScanRate', 10), ('Tables', 13), ('StatScanRate', 15), ('TimeOut', 17),
-                 ('StoreRate', 19), ('RefFreqOffset', 25), ('RefStoreRate', 27), ('MaxStatHold', 29),
-                 ('AerialTimeOut/Flags', 31), ('VarPrdMax', 41), ('VarPrdMin', 43)]
+CONFIG_FIELDS = [('ScanRate', 10, 2), ('Tables', 13, 2), ('StatScanRate', 15, 2), ('TimeOut', 17, 2),
+                 ('StoreRate', 19, 2), ('RefFreqOffset', 25, 2), ('RefStoreRate', 27, 2), ('MaxStatHold', 29, 2),
+                 ('Byte31', 31, 1), ('Byte32', 32, 1), ('PR1', 33, 1), ('PR2', 34, 1), ('PR3', 35, 1), ('PR4', 36, 1),
+                 ('VarPrdMax', 41, 2), ('VarPrdMin', 43, 2)]
 
 
 def word(buf, i, n=2):
@@ -129,7 +130,7 @@ class Receiver:
         return None
 
     def describe_config(self):
-        return ', '.join('%s %d' % (name, word(self.config, i - HEADER)) for name, i in CONFIG_FIELDS)
+        return ', '.join('%s %d' % (name, word(self.config, i - HEADER, n)) for name, i, n in CONFIG_FIELDS)
 
     # --- frequency tables ------------------------------------------------------------------
     def get_table(self, pkt, table):

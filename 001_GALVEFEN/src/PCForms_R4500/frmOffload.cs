@@ -480,12 +480,12 @@ namespace GALVEFEN.PCForms_R4500
                     if (((t4500FileSave.iFileLineTot > 10000) & (strEditorName == "iexplore")) | (strEditorName != "iexplore"))
                     {
                         sDiag = "0700";
-                        strEditorArguments = "%f";
                         // A missing or empty editor name, or iexplore, falls back to Excel on this
                         // path.
                         if (strEditorName == "" | strEditorName == null | strEditorName == "iexplore")
                         {
                             strEditorName = "Excel";
+                            strEditorArguments = "%f";
                             sDiag = "0800";
                         }
                         // The path is quoted so that spaces in folder names survive as one
