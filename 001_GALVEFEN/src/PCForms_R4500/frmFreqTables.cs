@@ -281,6 +281,8 @@ namespace GALVEFEN.PCForms_R4500
             fEventClicked = true;
 
             Rec.MsgStatus = tRecComm.eMsgStatus.Idle;
+            // The tables are read into an empty table, so no rows from an earlier read remain.
+            Rec.TblFreq.Clear();
             Thread thrdDownload = new Thread(Rec.GetFreqTables);
             thrdDownload.Start();
 
