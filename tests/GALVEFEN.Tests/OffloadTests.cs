@@ -24,9 +24,9 @@ namespace GALVEFEN.Tests
         }
 
         // As frmOffload.SaveOffloadData writes the raw backup and the translated CSV.
-        static string[] SaveCsv(tRecComm Rec, string folder, tFileSave.eFreqDisplayFormat format, out tFileSave fileSave)
+        static string[] SaveCsv(tRecComm Rec, string folder, tFileSave.eFreqDisplayFormat format)
         {
-            fileSave = new tFileSave(Rec.bRawDataIn, tFileSave.eSource.PC, Rec.ConfigRec.Info.sModel, "1.0");
+            tFileSave fileSave = new tFileSave(Rec.bRawDataIn, tFileSave.eSource.PC, Rec.ConfigRec.Info.sModel, "1.0");
             fileSave.iLowFreq = Rec.iLowestFreq;
             string raw = Path.Combine(folder, "RawData" + format + ".xml");
             fileSave.RawData(raw, Rec.bRawDataIn, tFileSave.eSource.PC, Rec.ConfigRec.Info.sModel);
@@ -67,19 +67,19 @@ namespace GALVEFEN.Tests
                 byte[] raw = Offload(Rec, tRecComm.eDataType.Stored, ciRecords);
                 Assert.Equal(records, raw.Take(records.Length).ToArray());
 
-                tFileSave fileSave;
-                string[] csv = SaveCsv(Rec, folder, tFileSave.eFreqDisplayFormat.FourDigits, out fileSave);
+                string[] csv = SaveCsv(Rec, folder, tFileSave.eFreqDisplayFormat.FourDigits);
                 // Frequency (four digits of lowest + offset) and signal of each record.
                 for (int i = 0; i < ciRecords - 1; i++)
                     Assert.Contains(csv, line => line.Contains("," + (100 + 37 * i) + "," + (50 + i) + ","));
                 Assert.Equal(csv, Recover(folder, tFileSave.eFreqDisplayFormat.FourDigits));
-                string[] full = SaveCsv(Rec, folder, tFileSave.eFreqDisplayFormat.SixDigits, out fileSave);
+                string[] full = SaveCsv(Rec, folder, tFileSave.eFreqDisplayFormat.SixDigits);
                 Assert.Contains(full, line => line.Contains(",150100,50,"));
                 Assert.Equal(full, Recover(folder, tFileSave.eFreqDisplayFormat.SixDigits));
 
                 // The workbook is a zip package holding the data.
                 string xlsx = Path.Combine(folder, "data.xlsx");
-                fileSave = new tFileSave(Rec.bRawDataIn, tFileSave.eSource.PC, "R4500S", "1.0");
+                // As SaveOffloadData does for an .xlsx name.
+                tFileSave fileSave = new tFileSave(Rec.bRawDataIn, tFileSave.eSource.PC, "R4500S", "1.0");
                 fileSave.iLowFreq = Rec.iLowestFreq;
                 fileSave.FreqDisplayFormat = tFileSave.eFreqDisplayFormat.SixDigits;
                 string sDiag;
