@@ -57,6 +57,7 @@ class Receiver:
         self.firmware = bytearray()
         self.last_dsp_packet = None
         self.sent = 0
+        self.all_request = (None, 0)   # packet number and start of the last TargetGetAllData answer
         self.last_command = 0.0
 
     def log(self, text):
@@ -64,9 +65,11 @@ class Receiver:
 
     # --- packets -------------------------------------------------------------------------
     def reply(self, request, data, inclusive_checksum=False):
-        self.sent = (self.sent + 1) % 256
+        # The first reply after a reset is numbered 0, so an offload's replies run one ahead of
+        # GetBlockData's count of packets taken, as its packet number check expects.
         size = HEADER + len(data)
         pkt = [SYNC, SYNC, size, ACK, 1, request[5], request[6], (request[8] + 1) % 256, self.sent] + list(data)
+        self.sent = (self.sent + 1) % 256
         total = sum(pkt[2:size])
         high = (total // 256) % 256
         if inclusive_checksum:
@@ -79,7 +82,7 @@ class Receiver:
         group, sub = pkt[5], pkt[6]
         data = pkt[HEADER:pkt[2]]
         if (group, sub) == (13, 10):
-            self.sent = 0
+            self.sent, self.all_request = 0, (None, 0)
             rev = MODEL_REVISION.get(self.args.model, 0)
             self.log('start query: model %s (software revision %d)' % (self.args.model, rev))
             return self.reply(pkt, [1, 45, 2, 1, 3, 0, rev], inclusive_checksum=True)
@@ -108,8 +111,17 @@ class Receiver:
         if (group, sub) == (12, 138):
             self.log('number stored: %d, deleted: %d' % (len(self.stored), len(self.deleted)))
             return self.reply(pkt, split(len(self.stored), 3) + split(len(self.deleted), 3))
-        if group == 12 and sub in (139, 142, 143):
+        if group == 12 and sub in (139, 142):
             return self.offload(pkt, sub, word(data, 0, 3), word(data, 3, 3))
+        if (group, sub) == (12, 143):
+            # TargetGetAllData carries no count or start: the whole memory is sent from the
+            # receiver's own position, which moves on at each new request (a resend of the same
+            # packet gets the same records again).
+            number, start = self.all_request
+            if pkt[8] != number:
+                start = start + MAX_RECORDS_PER_PACKET if number is not None else 0
+                self.all_request = (pkt[8], start)
+            return self.offload(pkt, sub, MEMORY_RECORDS - start, start)
         if (group, sub) == (12, 12):
             self.deleted, self.stored = self.stored, []
             self.log('clear data: %d records are now deleted data' % len(self.deleted))

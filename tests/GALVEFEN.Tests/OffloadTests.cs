@@ -96,6 +96,24 @@ namespace GALVEFEN.Tests
         }
 
         [Fact]
+        public void AllOfMemoryOffloadsTheWholeMemory()
+        {
+            string folder = ReceiverStandIn.NewFolder();
+            byte[] records = ReceiverStandIn.Records(5);
+            File.WriteAllBytes(Path.Combine(folder, "records.raw"), records);
+            using (ReceiverStandIn receiver = new ReceiverStandIn("--records \"" + Path.Combine(folder, "records.raw") + "\""))
+            {
+                receiver.Connect();
+                tRecComm Rec = receiver.Rec;
+                // As frmOffload asks for all of memory: the full capacity, start and count ignored.
+                byte[] raw = Offload(Rec, tRecComm.eDataType.All, Rec.ciMaxNumTargetsInMem);
+                Assert.Equal(Rec.ciMaxNumTargetsInMem, Rec.iNumBlksReceived);
+                Assert.Equal(records, raw.Take(records.Length).ToArray());
+                Assert.Equal(0xff, raw[(Rec.ciMaxNumTargetsInMem - 1) * tFileSave.ciTargetSize]);
+            }
+        }
+
+        [Fact]
         public void DeletedDataIsRecoveredAfterDelete()
         {
             string folder = ReceiverStandIn.NewFolder();
