@@ -20,8 +20,8 @@ namespace GALVEFEN.Tests
             // As frmExtTranslate.cmbTranslate_Click translates it.
             tFileSave FS = new tFileSave(frmExtTranslate.ReadExtDataFile(file), tFileSave.eSource.PC, true, "R4500S", "1.0");
             string sDiag;
-            Assert.True(FS.XlateBufData(Path.ChangeExtension(file, ".csv"), false, false, true, out sDiag, ""), FS.sMsg);
-            string[] csv = File.ReadAllLines(Path.Combine(folder, "external.csv"));
+            Assert.True(FS.XlateBufData(Path.ChangeExtension(file, null) + "_recover.csv", false, false, true, out sDiag, ""), FS.sMsg);
+            string[] csv = File.ReadAllLines(Path.Combine(folder, "external_recover.csv"));
             Assert.Contains(csv, line => line.EndsWith(",0,100,50,0,5,1,"));
             Assert.Contains(csv, line => line.EndsWith(",1,137,51,0,5,1,"));
 

@@ -58,7 +58,7 @@ namespace GALVEFEN.PCForms_R4500
           sDiag = "0810";
           DataTable ExtDataTab = ReadExtDataFile(XlateFileDlg.FileName);
           tFileSave FS = new tFileSave(ExtDataTab, tFileSave.eSource.PC, true, sModel, sDiagVersion);
-          string sFilenameXlt = Path.ChangeExtension(XlateFileDlg.FileName, ".csv");
+          string sFilenameXlt = Path.ChangeExtension(XlateFileDlg.FileName, null) + "_recover.csv";
           sDiag = "0820";
           lblStatusLbl.Visible = true;
           lblStatus.Visible = true;

@@ -94,6 +94,12 @@ namespace GALVEFEN.PCForms_R4500
                 for (int i = 0; i < chkTables.Length; i++)
                     frmTables.fSendTbls[i] = chkTables[i].Checked;
                 frmTables.ExitCondition = frmFreqTables.eExitCondition.Exit;
+                // frmFreqTables closes itself when it cannot show the tables.
+                if (frmTables.IsDisposed)
+                {
+                    MessageBox.Show("Error NumFreqTables 110: The frequency tables could not be shown.", tR4500Info.sStatusBox);
+                    return;
+                }
                 frmTables.ShowDialog();
                 // The next Load shows the tables as they were left.
                 freqData = frData = frmTables.frData;
