@@ -1,6 +1,10 @@
+using System;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using GALVEFEN.Class_Utilities_Library;
 using GALVEFEN.PCForms_R4500;
+using Microsoft.Win32;
 using Xunit;
 
 namespace GALVEFEN.Tests
@@ -25,6 +29,46 @@ namespace GALVEFEN.Tests
             Assert.Equal("COM2", PortList.strPortUsed);
             Assert.Equal("2", PortList.strSelectedComPort);
             Assert.Equal("2", PortList.strLastPortUsed);
+        }
+
+        [Fact]
+        public void StoredEditorArgumentsStayWhenTheEditorIsChosenAgain()
+        {
+            const string sSettings = @"Software\Advanced Telemetry Systems, Inc\GALVEFENWinRec_4500_12\Settings";
+            RegistryKey settings = Registry.CurrentUser.CreateSubKey(sSettings);
+            settings.SetValue("EditorName", "editor");
+            settings.SetValue("EditorArguments", "ARG1 %f");
+            settings.Close();
+            // frmSpreadsheetEditor is internal; Settings > Select Spreadsheet Editor opens it.
+            Type editor = typeof(frmMainWin).Assembly.GetType("GALVEFEN.PCForms_R4500.frmSpreadsheetEditor");
+            using (Form form = (Form)Activator.CreateInstance(editor))
+            {
+                form.Shown += (s, e) => ((Button)form.Controls["btnOK"]).PerformClick();
+                form.ShowDialog();
+            }
+            Assert.Equal("ARG1 %f", Registry.CurrentUser.OpenSubKey(sSettings).GetValue("EditorArguments"));
+        }
+
+        [Fact]
+        public void SerialOutputClosedWithTheCloseBoxLetsThePortGo()
+        {
+            using (ReceiverStandIn receiver = new ReceiverStandIn("--display"))
+            {
+                frmSerialInDisplay display = null;
+                // Closes the display as its close box does, once the main window has shown it.
+                Timer closer = new Timer { Interval = 500 };
+                closer.Tick += (s, e) =>
+                {
+                    display = Application.OpenForms.OfType<frmSerialInDisplay>().FirstOrDefault();
+                    display?.Close();
+                };
+                closer.Start();
+                typeof(frmMainWin).GetMethod("mnuViewReceiverSerialOutput_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(receiver.MainWin, new object[] { null, EventArgs.Empty });
+                closer.Dispose();
+                Assert.False(display.serPortRecDisp.IsOpen);
+                receiver.Connect();
+            }
         }
     }
 }

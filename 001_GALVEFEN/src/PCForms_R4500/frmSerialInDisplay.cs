@@ -33,6 +33,8 @@ namespace GALVEFEN.PCForms_R4500
 			serPortRecDisp.ReadTimeout = 5500;
 			serPortRecDisp.WriteTimeout = 5500;
 			serPortRecDisp.ReceivedBytesThreshold = 1;
+			// In components, so that Dispose closes it however the form is closed.
+			components.Add(serPortRecDisp);
 			serPortRecDisp.Close();
 			serPortRecDisp.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.SerialPortDataReceivedEventHandler);
 			serPortRecDisp.Open();

@@ -58,9 +58,10 @@ namespace GALVEFEN.PCForms_R4500
                 string strStaticTxt2 = " will inset it when the file is to be viewed.";
                 lbl.Text = strStaticTxt1 + m_sAppName + strStaticTxt2;
             }
-            // Only the name is loaded back into the form. The arguments box keeps its designer
-            // text "%f".
+            // The arguments box keeps its designer text "%f" when none are stored.
             txtbxAppName.Text = m_sEditorName;
+            if (m_sEditorArguments != null)
+                txtbxArguments.Text = m_sEditorArguments;
             Hkey3.Close();
         }
 

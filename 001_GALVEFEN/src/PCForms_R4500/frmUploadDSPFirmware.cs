@@ -95,6 +95,7 @@ namespace GALVEFEN.PCForms_R4500
 
 					this.btnUploadFile.Visible = false;
 					this.UploadProgressBar.Value = 0;
+					Rec.iNumBlksSent = 0;
 					this.tmrSendFirmwareScreenUpdate.Enabled = true;
 					this.tmrSendFirmwareScreenUpdate.Interval = 100;
 					this.tmrSendFirmwareScreenUpdate.Start();
