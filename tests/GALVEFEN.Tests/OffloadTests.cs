@@ -51,17 +51,25 @@ namespace GALVEFEN.Tests
             return Rows(Path.Combine(folder, format + "_recover.csv"));
         }
 
+        // The stand-in holding the given records, connected as frmMainWin's timer connects.
+        static ReceiverStandIn WithRecords(byte[] records)
+        {
+            string file = Path.Combine(ReceiverStandIn.NewFolder(), "records.raw");
+            File.WriteAllBytes(file, records);
+            ReceiverStandIn receiver = new ReceiverStandIn("--records \"" + file + "\"");
+            receiver.Connect();
+            return receiver;
+        }
+
         static string[] Rows(string csv) => File.ReadAllLines(csv).SkipWhile(line => !line.StartsWith("Date,")).ToArray();
 
         [Fact]
         public void StoredRecordsOffloadToCsvAndBackup()
         {
-            string folder = ReceiverStandIn.NewFolder();
             byte[] records = ReceiverStandIn.Records(ciRecords);
-            File.WriteAllBytes(Path.Combine(folder, "records.raw"), records);
-            using (ReceiverStandIn receiver = new ReceiverStandIn("--records \"" + Path.Combine(folder, "records.raw") + "\""))
+            using (ReceiverStandIn receiver = WithRecords(records))
             {
-                receiver.Connect();
+                string folder = receiver.Folder;
                 tRecComm Rec = receiver.Rec;
                 Assert.Equal(ciRecords.ToString(), Rec.GetNumStoredTargets());
                 byte[] raw = Offload(Rec, tRecComm.eDataType.Stored, ciRecords);
@@ -98,12 +106,9 @@ namespace GALVEFEN.Tests
         [Fact]
         public void AllOfMemoryOffloadsTheWholeMemory()
         {
-            string folder = ReceiverStandIn.NewFolder();
             byte[] records = ReceiverStandIn.Records(5);
-            File.WriteAllBytes(Path.Combine(folder, "records.raw"), records);
-            using (ReceiverStandIn receiver = new ReceiverStandIn("--records \"" + Path.Combine(folder, "records.raw") + "\""))
+            using (ReceiverStandIn receiver = WithRecords(records))
             {
-                receiver.Connect();
                 tRecComm Rec = receiver.Rec;
                 // As frmOffload asks for all of memory: the full capacity, start and count ignored.
                 byte[] raw = Offload(Rec, tRecComm.eDataType.All, Rec.ciMaxNumTargetsInMem);
@@ -116,12 +121,9 @@ namespace GALVEFEN.Tests
         [Fact]
         public void DeletedDataIsRecoveredAfterDelete()
         {
-            string folder = ReceiverStandIn.NewFolder();
             byte[] records = ReceiverStandIn.Records(5);
-            File.WriteAllBytes(Path.Combine(folder, "records.raw"), records);
-            using (ReceiverStandIn receiver = new ReceiverStandIn("--records \"" + Path.Combine(folder, "records.raw") + "\""))
+            using (ReceiverStandIn receiver = WithRecords(records))
             {
-                receiver.Connect();
                 tRecComm Rec = receiver.Rec;
                 Rec.SendDeleteDataCmd();
                 Assert.Equal(tRecComm.eErrorType.NA, Rec.Error);
