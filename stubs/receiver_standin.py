@@ -64,19 +64,14 @@ class Receiver:
         print(text, flush=True)
 
     # --- packets -------------------------------------------------------------------------
-    def reply(self, request, data, inclusive_checksum=False):
+    def reply(self, request, data):
         # The first reply after a reset is numbered 0, so an offload's replies run one ahead of
         # GetBlockData's count of packets taken, as its packet number check expects.
         size = HEADER + len(data)
         pkt = [SYNC, SYNC, size, ACK, 1, request[5], request[6], (request[8] + 1) % 256, self.sent] + list(data)
         self.sent = (self.sent + 1) % 256
         total = sum(pkt[2:size])
-        high = (total // 256) % 256
-        if inclusive_checksum:
-            # StartupQuery sums through the checksum's high byte, so that byte is in its own sum.
-            high = next(h for h in range(256) if ((total + h) // 256) % 256 == h)
-            total += high
-        return bytes(pkt + [high, total % 256, END])
+        return bytes(pkt + [(total // 256) % 256, total % 256, END])
 
     def handle(self, pkt):
         group, sub = pkt[5], pkt[6]
@@ -85,7 +80,7 @@ class Receiver:
             self.sent, self.all_request = 0, (None, 0)
             rev = MODEL_REVISION.get(self.args.model, 0)
             self.log('start query: model %s (software revision %d)' % (self.args.model, rev))
-            return self.reply(pkt, [1, 45, 2, 1, 3, 0, rev], inclusive_checksum=True)
+            return self.reply(pkt, [1, 45, 2, 1, 3, 0, rev])
         if (group, sub) == (10, 138):
             self.sent = 0
             self.log('lowest frequency: %d kHz' % self.lowest)

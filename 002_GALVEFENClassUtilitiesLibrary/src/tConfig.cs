@@ -240,17 +240,15 @@ namespace GALVEFEN.Class_Utilities_Library
         /// </summary>
         public void SaveConfig(string strConfigfile, tConfig Config, eSource Source)
         {
-            // FileMode.Create truncates an existing file of the same name.
-            FileStream file = new FileStream(@strConfigfile, FileMode.Create);
-            StreamWriter mStreamWriter = new StreamWriter(file);
-
             // The low frequency is recomputed from the string so edits made since ReadFile are
             // used.
             Config.iLowFreq = Convert.ToInt32(Config.strLowFreq);
             int iRefFreq = Convert.ToInt32(Config.strRefFreq);
-            // The subtraction uses this instance's iLowFreq, not Config's; the two are the same
-            // only when Config is this object.
-            int iRefFreqOffset = iRefFreq - this.iLowFreq;
+            int iRefFreqOffset = iRefFreq - Config.iLowFreq;
+            // FileMode.Create truncates an existing file of the same name, so the file is opened
+            // only once the values above have converted.
+            FileStream file = new FileStream(@strConfigfile, FileMode.Create);
+            StreamWriter mStreamWriter = new StreamWriter(file);
             // Example: reference 648 and low frequency 148 give an offset of 500 written to the
             // file.
             Config.strRefFreqOffset = Convert.ToString(iRefFreqOffset);

@@ -328,7 +328,8 @@ namespace GALVEFEN.Class_Utilities_Library
     /// <summary>
     /// Transverse Mercator projection of unsigned decimal degrees to easting, northing and zone
     /// strings with one decimal place. Zones are counted with longitude taken as degrees west:
-    /// 105.5 gives zone 30 - 17 = 13 and central meridian 180 - 78 + 3 = 105.
+    /// 105.5 gives zone 30 - 17 = 13 and central meridian 180 - 78 + 3 = 105. East longitudes
+    /// count from zone 31 instead: 105.5 east gives zone 31 + 17 = 48.
     /// </summary>
     private string[] ConvertToUTM(double dblLat, double dblLong, eHemisphere LatHem, eHemisphere LongHem)
     {
@@ -353,7 +354,7 @@ namespace GALVEFEN.Class_Utilities_Library
       dE = 0.9996 * dV * (dAlpha + (1 - dT + dC) * System.Math.Pow(dAlpha, 3) / 6 + (5 - 18 * dT + System.Math.Pow(dT, 2) + 72 * dC - 0.39089081105203316) * System.Math.Pow(dAlpha, 5) / 120) + 500000.0;
       if (LongHem == eHemisphere.E)
       {
-        iZone = 31 - (int)(dblLong / 6);
+        iZone = 31 + (int)(dblLong / 6);
         // For east longitudes the sign of dAlpha is reversed, so the easting is mirrored about
         // 500000: 510000 becomes 490000.
         dE = 1000000 - dE;
@@ -1142,7 +1143,8 @@ namespace GALVEFEN.Class_Utilities_Library
 
       if (iModel == 3 || iModel == 7)
       {
-        wXsl.WriteLine("        <xsl:value-of select=\"Coded Tag Type\"/>");
+        wXsl.WriteLine("      <td>");
+        wXsl.WriteLine("        <xsl:value-of select=\"Coded_Tag_Type\"/>");
         wXsl.WriteLine("      </td>");
       }
     }
@@ -2653,6 +2655,10 @@ namespace GALVEFEN.Class_Utilities_Library
               if (GPSDisplayFormat == eGPSDisplayFormat.UTM)
               {
                 sMiles = "1630";
+                // Each fix carries its own hemisphere bits, so north and east are the default
+                // for every fix.
+                LatHem = eHemisphere.N;
+                LongHem = eHemisphere.E;
                 if ((byte)TblRaw.Rows[i][iNextTime + 1] / 128 >= 1)
                 {
                   LatHem = eHemisphere.S;
@@ -2855,25 +2861,25 @@ namespace GALVEFEN.Class_Utilities_Library
         switch (iModel)
         {
           case 2:  // R4500N
-            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='Rec4500NViewData.xsl'");
+            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
           case 0:  // R4500S
-            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='Rec4500SViewData.xsl'");
+            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
           case 1:  // R4520C
-            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='Rec4520CViewData.xsl'");
+            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
           case 3:  // R4500C
-            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='Rec4500CViewData.xsl'");
+            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
          case 4:  // R8500S
-            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='Rec8500SViewData.xsl'");
+            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
           case 5:  // R8520C
-            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='Rec8520CViewData.xsl'");
+            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
           case 7:  // R8500C
-            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='Rec8500CViewData.xsl'");
+            xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
         }
         sMiles = "1900";

@@ -511,6 +511,8 @@ namespace GALVEFEN.Class_Utilities_Library
                     }
                 }
             }
+            // After the load Rec works on this same table object, as after ReadInFixedFreqTbl.
+            Rec.TblFreq = TblFreq;
         }
         //  **********************************************
         public void ReadCsv(string strFreqfile)
@@ -684,7 +686,9 @@ namespace GALVEFEN.Class_Utilities_Library
                                 }
                                 else
                                 {
-
+                                    // Fixed lines hold one field per table: 12 fields give an
+                                    // upper bound of 11 and 12 tables; a trailing comma adds none.
+                                    iRan = Math.Min(iRan + 1, TblFreq.Columns.Count);
                                 }
                                 for (int i = 0, j = 0; i < iRan; i++)
                                 {
@@ -1050,9 +1054,9 @@ namespace GALVEFEN.Class_Utilities_Library
                     startRow = TblFreq.Columns.Count;
                     s = Convert.ToString(ciNumTbls * 4);
                     writer1.Write("  <Table ss:ExpandedColumnCount=\"" + s + "\" ");
-                    // Nine heading rows plus ciNumFreqwCoeff (20) data rows gives 29. Each data
-                    // row carries one four-value entry per table.
-                    s = Convert.ToString(9 + ciNumFreqwCoeff);
+                    // Nine heading rows plus one data row per four TblFreq rows, as written below;
+                    // 200 rows give 59. Each data row carries one four-value entry per table.
+                    s = Convert.ToString(9 + iRa);
                 }
                 else
                 {

@@ -54,8 +54,9 @@ namespace GALVEFEN.Class_Utilities_Library
                     return (int)eRecType.R8500C;
                 case "R8520C":
                     return (int)eRecType.R8520C;
-                // Any unrecognized name, including R8500N and null, maps to the generic R4500
-                // value; no case returns R8500N.
+                case "R8500N":
+                    return (int)eRecType.R8500N;
+                // Any unrecognized name, including null, maps to the generic R4500 value.
                 default:
                     return (int)eRecType.R4500;
             }

@@ -103,7 +103,9 @@ namespace GALVEFEN.Class_Utilities_Library
             // ConfigRec.iModel and the model name from the receiver's reply.
             ConfigRec = new tConfig(_Model);
 			fReady = true;
-			ciMaxNumFreqValuesSent = 126;
+			// 9 header bytes, 4 table bytes and 121 two-byte values make 255, the most the one-byte
+			// packet size holds.
+			ciMaxNumFreqValuesSent = 121;
 			ciMaxNumTargetsInMem = 98304;
 			ciMaxResends = 5;
 			// Bytes per stored detection record; offload buffers are sized as record count times
@@ -169,7 +171,7 @@ namespace GALVEFEN.Class_Utilities_Library
 					sErrStr = "Error ReceiverCom 110: Tried to send Frequency(s) outside " 
 						 + "of the receiver's operating range! " + strErrTxt; break;
 				case (eErrorType.InvalidDateTooLarge):
-					sErrStr = "Error ReceiverCom 120: Error Julian day is > 365"; break;
+					sErrStr = "Error ReceiverCom 120: Error Julian day is > 366"; break;
 			}
 			// The suffix is the last progress marker (iMiles) reached, which shows where in the
 			// exchange the failure happened.
@@ -476,7 +478,9 @@ namespace GALVEFEN.Class_Utilities_Library
 			}
 			catch (System.Exception e)
 			{
-				string sStr1 = e.Message;
+				strErrTxt += "  " + e.Message;
+				Error = eErrorType.BadOffload;
+				MsgStatus = eMsgStatus.Fail;
 			}
 			// Restores normal priority on every path that reaches here, including after an
 			// exception.
@@ -1494,6 +1498,15 @@ namespace GALVEFEN.Class_Utilities_Library
 					while ( (MsgStatus == eMsgStatus.InProgress) || (MsgStatus == eMsgStatus.FailResend) )
 					{
 						interval = DateTime.Now - starttime;
+						// A block still unanswered after its third send ends the upload.
+						if (interval.Seconds > 4 && iCurResends >= 3)
+						{
+							MsgStatus = eMsgStatus.Fail;
+							Error = eErrorType.FailTimeOut;
+							strErrTxt = " Problem uploading DSP packet.";
+							strCntTxt = "";
+							return;
+						}
 						// Resends when the seconds part of the elapsed time exceeds 4. Because the
 						// first send already counts in iCurResends, a block gets at most two
 						// resends.
@@ -1669,12 +1682,13 @@ namespace GALVEFEN.Class_Utilities_Library
                     iCnt = 4;
                     for (int _iKount = 0; _iKount < iNumBlksSend; _iKount++)
                     {
-                        // For type 0 every value is a frequency. For type 1 every fourth value
-                        // (index 0, 4, 8, ...) is a frequency and the three after it are signed
-                        // extras.
-                        if ((iTxType == 0) || ((iTxType == 1) && ((_iKount % 4) == 0)))
+                        // bByte2 counts the values sent before this one, so it indexes the table
+                        // across packets. For type 0 every value is a frequency. For type 1 every
+                        // fourth value (index 0, 4, 8, ...) is a frequency and the three after it
+                        // are signed extras.
+                        if ((iTxType == 0) || ((iTxType == 1) && ((bByte2 % 4) == 0)))
                         {
-                            i = iFreqTable[_iKount] - iLowestFreq;
+                            i = iFreqTable[bByte2] - iLowestFreq;
                             // A frequency must lie within lowest .. lowest + range, e.g.
                             // 150000..154000 for lowest 150000 and range 4000. Anything else
                             // aborts the send with illegalFrequency, and no further packets go
@@ -1682,9 +1696,9 @@ namespace GALVEFEN.Class_Utilities_Library
                             if ((i < 0) || (i > iFreqRange))
                             {
                                 Error = eErrorType.illegalFrequency;
-                                strErrTxt += " Frequency " + Convert.ToString(iFreqTable[_iKount]) + " in table ";
+                                strErrTxt += " Frequency " + Convert.ToString(iFreqTable[bByte2]) + " in table ";
                                 strErrTxt += Convert.ToString(iFreqTableNum) + " line ";
-                                strErrTxt += Convert.ToString(_iKount) + " cannot be used by the receiver!";
+                                strErrTxt += Convert.ToString(bByte2) + " cannot be used by the receiver!";
                                 strCntTxt = "";
                                 MsgStatus = eMsgStatus.FreqTableComplete;
                                 strStatusTxt = "";
@@ -1698,7 +1712,7 @@ namespace GALVEFEN.Class_Utilities_Library
                         }
                         else
                         {
-                            i = iFreqTable[_iKount];
+                            i = iFreqTable[bByte2];
                             if (i < 0)
                             {
                                 // Negative extras go out as 16-bit two's complement: -2 becomes
@@ -1719,6 +1733,9 @@ namespace GALVEFEN.Class_Utilities_Library
                             bByte2++;
                         }
                     }
+                    // The checksum range ends at the slot its high byte goes to. The buffer is reused
+                    // between packets, so that slot is zeroed first, as in SendDspFirmware.
+                    MsgReply.bBuf[MsgReply.PacketSize] = 0;
                     ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
                     MsgReply.bBuf[9 + iCnt++] = CheckSum.bHighByte;
                     MsgReply.bBuf[9 + iCnt++] = CheckSum.bLowByte;
@@ -1726,6 +1743,9 @@ namespace GALVEFEN.Class_Utilities_Library
                     MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
                     bNumPktsSent++;
                     MsgIn = new tMessage();
+                    // Each packet gets a fresh resend budget, so it is sent as InProgress and
+                    // waited for.
+                    iCurResends = 0;
                     SendSingleRplyPktRsp();
                     while ((MsgStatus == eMsgStatus.InProgress) || (MsgStatus == tRecComm.eMsgStatus.FailResend))
                     {
@@ -1853,7 +1873,7 @@ namespace GALVEFEN.Class_Utilities_Library
 			_iYr -= ciValidFreq1;
 			MsgReply.bBuf[9] = (byte) _iYr;
 			iKount += i;
-			if (iKount > 365)
+			if (iKount > 366)
 			{
 				MsgStatus = eMsgStatus.Fail;
 				Error = eErrorType.InvalidDateTooLarge;
@@ -2178,7 +2198,7 @@ namespace GALVEFEN.Class_Utilities_Library
 				return ;
 			}
 			MsgReply = new tMessage();
-			ComputeCheckSum(MsgIn.bBuf, 2, MsgIn.PacketSize);
+			ComputeCheckSum(MsgIn.bBuf, 2, MsgIn.PacketSize - 1);
 			// Only the low checksum byte is compared.
 			if (CheckSum.bLowByte == MsgIn.bBuf[MsgIn.PacketSize + 1])
 			{
@@ -2314,8 +2334,9 @@ namespace GALVEFEN.Class_Utilities_Library
 					Thread.Sleep(5);
 				}
 				Thread.CurrentThread.Priority = ThreadPriority.Normal;
-				// The reply's checksum is checked once the wait ends, however it ended.
-				ComputeCheckSum(MsgIn.bBuf, 2, MsgIn.PacketSize);
+				// The reply's checksum is checked once the wait ends, however it ended. It covers
+				// the bytes before the checksum itself.
+				ComputeCheckSum(MsgIn.bBuf, 2, MsgIn.PacketSize - 1);
 				if ((CheckSum.bLowByte != MsgIn.bBuf[MsgIn.PacketSize+1])
 					|| (CheckSum.bHighByte != MsgIn.bBuf[MsgIn.PacketSize]))
 				{

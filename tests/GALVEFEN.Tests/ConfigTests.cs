@@ -52,6 +52,11 @@ namespace GALVEFEN.Tests
             Assert.Contains("Ref Frequency offset,100,", first);
             Assert.Contains("PR1,19,", first);
             Assert.Equal(first, again);
+
+            // Another configuration saved through this one keeps its own offset.
+            new tConfig("R4500S").SaveConfig(Path.Combine(folder, "c.cfg"), config, tConfig.eSource.PC);
+            Assert.Contains("Ref Frequency offset,100,", File.ReadAllLines(Path.Combine(folder, "c.cfg")));
+            Assert.Equal((int)tInfo.eRecType.R8500N, new tInfo("R8500N").GetModel());
         }
     }
 }

@@ -1,5 +1,10 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using GALVEFEN.Class_Utilities_Library;
+using GALVEFEN.PCForms_R4500;
 using Xunit;
 
 namespace GALVEFEN.Tests
@@ -49,12 +54,85 @@ namespace GALVEFEN.Tests
                 freqData.TblFreq.Rows[r][1] = entry[r];
             string file = Path.Combine(ReceiverStandIn.NewFolder(), "variable.xml");
             freqData.FileSaveFreqs(file, 0);
+            // Nine heading rows and one row for each of the 50 entries written.
+            Assert.Contains("ss:ExpandedRowCount=\"59\"", File.ReadAllText(file));
 
             tFreqData loaded = new tFreqData(freqData.Rec, tFreqData.eSource.PcFile);
             loaded.LoadTablesFromFile(file, 0);
             Assert.Equal(tFreqData.eTxType.Variable, loaded.TxType);
+            Assert.Same(loaded.TblFreq, loaded.Rec.TblFreq);
             for (int r = 0; r < 4; r++)
                 Assert.Equal(entry[r], loaded.TblFreq.Rows[r][1]);
+        }
+
+        [Fact]
+        public void FixedCsvFillsAllTwelveTables()
+        {
+            string file = Path.Combine(ReceiverStandIn.NewFolder(), "fixed.csv");
+            File.WriteAllLines(file, new[] { "Lowest Frequency,148000", "Frequency Range,4000", "Transmitter Type,Fixed Period",
+                string.Join(",", Enumerable.Range(1, 12).Select(t => "Table" + t)),
+                string.Join(",", Enumerable.Range(1, 12).Select(t => 148000 + 100 * t)) });
+            tFreqData loaded = new tFreqData(new tRecComm("R4500S"), tFreqData.eSource.PcFile);
+            loaded.LoadTablesFromFile(file, 0);
+            Assert.Equal("148100", loaded.TblFreq.Rows[0][0]);
+            Assert.Equal("149200", loaded.TblFreq.Rows[0][11]);
+        }
+
+        [Fact]
+        public void FixedGridSortsBlanksLastAndPastesOnlyIntoItsRows()
+        {
+            MonoStart.MonoPatches.Apply();
+            tFreqData freqData = BlankTables(tFreqData.eTxType.Fixed);
+            using (frmFreqTables form = new frmFreqTables(freqData, "Edit Frequency Tables", true))
+            {
+                form.Show();
+                DataGridView grid = (DataGridView)typeof(frmFreqTables).GetField("dgvFreqs_A", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Equal("7", grid.Rows[7].HeaderCell.Value.ToString());
+                grid.Rows[1].Cells[0].Value = "148200";
+                grid.Rows[3].Cells[0].Value = "148100";
+                grid.CurrentCell = grid.Rows[0].Cells[0];
+                Invoke(form, "sortCurrentTable", grid);
+                Assert.Equal(new object[] { "148100", "148200", "", "" }, Enumerable.Range(0, 4).Select(r => grid.Rows[r].Cells[0].Value).ToArray());
+
+                // Three copied values pasted two rows above the end: the two that fit are pasted.
+                form.TblCopiedFreqs = new System.Data.DataTable();
+                form.TblCopiedFreqs.Columns.Add("Table", typeof(string));
+                foreach (string value in new[] { "149000", "149100", "149200" })
+                    form.TblCopiedFreqs.Rows.Add(value);
+                typeof(frmFreqTables).GetField("iCopyCnt", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, 3);
+                grid.CurrentCell = grid.Rows[grid.Rows.Count - 2].Cells[0];
+                Invoke(form, "Paste", grid);
+                Assert.Equal("149100", grid.Rows[grid.Rows.Count - 1].Cells[0].Value);
+            }
+        }
+
+        static void Invoke(frmFreqTables form, string method, object sender) =>
+            typeof(frmFreqTables).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { sender });
+
+        [Fact]
+        public void VariableTableLongerThanOnePacketReachesTheReceiverWhole()
+        {
+            using (ReceiverStandIn receiver = new ReceiverStandIn())
+            {
+                receiver.Connect();
+                tRecComm Rec = receiver.Rec;
+                Rec.iFreqTableNum = 2;
+                Rec.iTxType = 1;
+                Rec.iFreqTable = new int[300];
+                // 40 entries of four values are 160 values, more than one packet holds.
+                for (int k = 0; k < 40; k++)
+                {
+                    Rec.iFreqTable[4 * k] = 150000 + 10 * k;
+                    Rec.iFreqTable[4 * k + 1] = k;
+                    Rec.iFreqTable[4 * k + 2] = -k;
+                    Rec.iFreqTable[4 * k + 3] = 300;
+                }
+                Rec.iFreqCnt = 160;
+                Rec.SendFreqTable();
+                Assert.Equal(tRecComm.eErrorType.NA, Rec.Error);
+                string entries = string.Join(" ", Enumerable.Range(0, 40).Select(k => (150000 + 10 * k) + "(" + k + " " + (-k) + " 300)"));
+                Assert.Contains("set frequency table 2: variable, " + entries + "\n", receiver.Output);
+            }
         }
 
         [Fact]

@@ -1,7 +1,11 @@
+using System;
 using System.Data;
 using System.IO;
 using System.IO.Packaging;
+using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
+using System.Xml;
 using GALVEFEN.Class_Utilities_Library;
 using GALVEFEN.PCForms_R4500;
 using Xunit;
@@ -76,6 +80,9 @@ namespace GALVEFEN.Tests
                 Assert.Equal(records, raw.Take(records.Length).ToArray());
 
                 string[] csv = SaveCsv(Rec, folder, tFileSave.eFreqDisplayFormat.FourDigits);
+                // The view copy links the stylesheet written beside it.
+                Assert.Contains("href='FourDigitsRec4500SViewData.xsl'", File.ReadAllText(Path.Combine(folder, "FourDigitsRec4500SViewData_h.xml")));
+                Assert.True(File.Exists(Path.Combine(folder, "FourDigitsRec4500SViewData.xsl")));
                 // Frequency (four digits of lowest + offset) and signal of each record.
                 for (int i = 0; i < ciRecords - 1; i++)
                     Assert.Contains(csv, line => line.Contains("," + (100 + 37 * i) + "," + (50 + i) + ","));
@@ -100,6 +107,63 @@ namespace GALVEFEN.Tests
                     string text = new StreamReader(sheet.GetStream()).ReadToEnd();
                     Assert.Contains("150100", text);
                 }
+            }
+        }
+
+        [Fact]
+        public void WorkbookColumnsPastAZGetTheirOwnReferences()
+        {
+            DataSet wide = new DataSet();
+            DataTable table = wide.Tables.Add("Wide");
+            for (int c = 0; c < 60; c++)
+                table.Columns.Add("C" + c);
+            table.Rows.Add(Enumerable.Range(0, 60).Select(c => (object)c).ToArray());
+            string xlsx = Path.Combine(ReceiverStandIn.NewFolder(), "wide.xlsx");
+            using (frmOffload offload = new frmOffload(false, "R4500S"))
+                offload.ExcelDataFile(xlsx, wide);
+            using (Package package = Package.Open(xlsx, FileMode.Open, FileAccess.Read))
+            {
+                string text = new StreamReader(package.GetParts().First(p => p.Uri.ToString().Contains("sheet1")).GetStream()).ReadToEnd();
+                Assert.Contains("r=\"BA2\"", text);
+                Assert.Contains("r=\"BH2\"", text);
+            }
+        }
+
+        [Fact]
+        public void ViewStylesheetWithCodedParametersIsWellFormed()
+        {
+            string xsl = Path.Combine(ReceiverStandIn.NewFolder(), "Rec4500CViewData.xsl");
+            new tFileSave("R4500C").WriteStylesheet(xsl, true, true, false, true, true, true);
+            new XmlDocument().Load(xsl);
+        }
+
+        [Fact]
+        public void EastLongitudesGetTheirUtmZone()
+        {
+            MethodInfo convert = typeof(tFileSave).GetMethod("ConvertToUTM", BindingFlags.NonPublic | BindingFlags.Instance);
+            string[] utm = (string[])convert.Invoke(new tFileSave("R4500S"), new object[] { 40.0, 105.5, tFileSave.eHemisphere.N, tFileSave.eHemisphere.E });
+            Assert.Equal("48", utm[2]);
+        }
+
+        [Fact]
+        public void OffloadOverALostPortReportsFailure()
+        {
+            tRecComm Rec = new tRecComm("R4500S") { serPort = new SerialPort("COM9"), fConnected = true, OffloadType = tRecComm.eDataType.Stored };
+            Rec.GetBlockData();
+            Assert.Equal(tRecComm.eMsgStatus.Fail, Rec.MsgStatus);
+            Assert.Equal(tRecComm.eErrorType.BadOffload, Rec.Error);
+        }
+
+        [Fact]
+        public void StartPastTheStoredDataLeavesNothingToOffload()
+        {
+            using (frmOffload offload = new frmOffload(false, "R4500S"))
+            {
+                typeof(frmOffload).GetField("iMaxNumOffloadBlk", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(offload, 40);
+                offload.txtNumBlksToOffload.Text = "40";
+                offload.txtStartBlkNum.Text = "50";
+                typeof(frmOffload).GetMethod("txtStartBlkNum_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(offload, new object[] { null, EventArgs.Empty });
+                Assert.Equal("0", offload.txtNumBlksToOffload.Text);
             }
         }
 

@@ -58,6 +58,9 @@ namespace GALVEFEN.Tests
             Rec.fConnected = true;
         }
 
+        /// <summary>Stops the stand-in's process, so the receiver answers nothing more.</summary>
+        public void Pause() => Process.Start("kill", "-STOP " + standIn.Id).WaitForExit();
+
         public static string NewFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "galvefen-" + Guid.NewGuid().ToString("N"));

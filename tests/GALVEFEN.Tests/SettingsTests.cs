@@ -50,6 +50,23 @@ namespace GALVEFEN.Tests
         }
 
         [Fact]
+        public void DataFileIsViewedWithTheStoredArgumentsApart()
+        {
+            const string sSettings = @"Software\Advanced Telemetry Systems, Inc\GALVEFENWinRec_4500_12\Settings";
+            RegistryKey settings = Registry.CurrentUser.CreateSubKey(sSettings);
+            settings.SetValue("EditorName", "mkdir");
+            settings.SetValue("EditorArguments", "-p %f");
+            settings.Close();
+            string file = System.IO.Path.Combine(ReceiverStandIn.NewFolder(), "My Data", "t.csv");
+            Type editor = typeof(frmMainWin).Assembly.GetType("GALVEFEN.PCForms_R4500.frmSpreadsheetEditor");
+            using (Form form = (Form)Activator.CreateInstance(editor))
+                editor.GetMethod("FillDataBox").Invoke(form, new object[] { file });
+            for (int i = 0; i < 100 && !System.IO.Directory.Exists(file); i++)
+                System.Threading.Thread.Sleep(50);
+            Assert.True(System.IO.Directory.Exists(file));
+        }
+
+        [Fact]
         public void SerialOutputClosedWithTheCloseBoxLetsThePortGo()
         {
             using (ReceiverStandIn receiver = new ReceiverStandIn("--display"))

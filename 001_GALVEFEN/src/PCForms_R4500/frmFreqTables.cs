@@ -512,8 +512,9 @@ namespace GALVEFEN.PCForms_R4500
                     Thread thrdFreqSend = new Thread(Rec.SendFreqTable);
                     thrdFreqSend.Start();
 
-                    // Waits for the send thread to report Done while keeping the form responsive.
-                    while (Rec.MsgStatus != tRecComm.eMsgStatus.FreqTableComplete)
+                    // Waits for the send thread to report Done, or to end on an error, while keeping
+                    // the form responsive.
+                    while (Rec.MsgStatus != tRecComm.eMsgStatus.FreqTableComplete && thrdFreqSend.IsAlive)
                     {
                         Application.DoEvents();
                         Thread.Sleep(50);
@@ -922,11 +923,11 @@ namespace GALVEFEN.PCForms_R4500
             {
                 if (SelectedTable == eTable.TableB)
                 {
-                    dGVFreqs = dgvFreqs_A;
+                    dGVFreqs = dgvFreqs_B;
                 }
                 else
                 {
-                    dGVFreqs = dgvFreqs_B;
+                    dGVFreqs = dgvFreqs_A;
                 }
             }
             // On an A, B or C row of a variable table, Insert and Delete are disabled, since those
@@ -1273,9 +1274,9 @@ namespace GALVEFEN.PCForms_R4500
                         strRowArrayB[5] = $"{""}";
                     }
                     dgvFreqs_A.Rows.Add(strRowArrayA);
-                    dgvFreqs_A.Rows[0].HeaderCell.Value = iRow;
+                    dgvFreqs_A.Rows[iRow].HeaderCell.Value = iRow;
                     dgvFreqs_B.Rows.Add(strRowArrayB);
-                    dgvFreqs_B.Rows[0].HeaderCell.Value = iRow;
+                    dgvFreqs_B.Rows[iRow].HeaderCell.Value = iRow;
                 }
                 dgvFreqs_A.Refresh();
                 dgvFreqs_B.Refresh();
@@ -1403,7 +1404,8 @@ namespace GALVEFEN.PCForms_R4500
             int i;
             int iCnt;
             int iSrc = 0;
-            for (iCnt = iRowIdx + iCopyCnt, i = iRowIdx; i < iCnt; i++)
+            // Values that would land below the last row are not pasted.
+            for (iCnt = iRowIdx + iCopyCnt, i = iRowIdx; i < iCnt && i < dGVFreqs.Rows.Count; i++)
             {
                 dGVFreqs.Rows[i].Cells[iCol].Value = (string)TblCopiedFreqs.Rows[iSrc++][0];
             }
@@ -1577,7 +1579,7 @@ namespace GALVEFEN.PCForms_R4500
                     {
                         if ((string)dGVFreqs.Rows[iRow].Cells[iCol].Value == "")
                         {
-                            lCurrent = (TblSortOrder == SortOrder.Ascending) ? 0 : 999999;
+                            lCurrent = (TblSortOrder == SortOrder.Ascending) ? 999999 : 0;
                         }
                         else
                         {

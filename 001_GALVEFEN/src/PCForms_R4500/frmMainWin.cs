@@ -202,6 +202,7 @@ namespace GALVEFEN.PCForms_R4500
                 // Each dialog gets Rec and hands back its own Rec, so any replacement made inside
                 // the dialog carries over here.
                 Rec = frmOffload.Rec;
+                frmOffload.Dispose();
                 return;
             }
 
@@ -260,6 +261,7 @@ namespace GALVEFEN.PCForms_R4500
                 frmDelete.ShowDialog();
                 frmDelete.BringToFront();
                 Rec = frmDelete.Rec;
+                frmDelete.Dispose();
             }
         }
 
@@ -281,6 +283,7 @@ namespace GALVEFEN.PCForms_R4500
                 frmXltRawData frmXltRawData = new frmXltRawData(Rec, sModel);
                 frmXltRawData.ShowDialog();
                 frmXltRawData.BringToFront();
+                frmXltRawData.Dispose();
             }
             catch(Exception ex)
             {
@@ -304,6 +307,7 @@ namespace GALVEFEN.PCForms_R4500
             frmAbout frmAbout = new frmAbout(sModel);
             frmAbout.ShowDialog();
             frmAbout.BringToFront();
+            frmAbout.Dispose();
         }
 
         private void mnuInstallUSBDriver_Click(object sender, EventArgs e)
@@ -367,6 +371,7 @@ namespace GALVEFEN.PCForms_R4500
             frmSpreadsheetEditor frmSpreadsheetEditor = new frmSpreadsheetEditor();
             frmSpreadsheetEditor.ShowDialog();
             frmSpreadsheetEditor.BringToFront();
+            frmSpreadsheetEditor.Dispose();
         }
 
         private void mnuUpdDspFirmware_Click(object sender, EventArgs e)
@@ -461,8 +466,8 @@ namespace GALVEFEN.PCForms_R4500
         /// DataReceived is raised on a secondary thread, not the UI thread, so this handler and
         /// timer1_Tick both touch Rec at the same time. Rec.iSerMiles records the last stage
         /// reached: 1 on entry, 10 after a start byte, 20 while reading, 30 before ProcessInput and
-        /// 40 after it returns. Any read timeout or error ends the call silently and leaves the
-        /// partial frame in place.
+        /// 40 after it returns. Any read timeout or error ends the call silently; the partial
+        /// frame stays in MsgIn and fReady is set again.
         /// </summary>
         private void SerialPortDataReceivedEventHandler(object sender, SerialDataReceivedEventArgs e)
         {
@@ -546,11 +551,14 @@ namespace GALVEFEN.PCForms_R4500
                             Rec.MsgIn.bBuf[n++] = (byte)nState;
                         }
                     }
-                    Thread.CurrentThread.Priority = ThreadPriority.AboveNormal;
+                    Thread.CurrentThread.Priority = ThreadPriority.Normal;
                 }
             }
             catch (Exception)
             {
+                // The partial frame is dropped, so the next start byte may begin a new one.
+                Rec.fReady = true;
+                Thread.CurrentThread.Priority = ThreadPriority.Normal;
             }
         }
 
@@ -703,6 +711,7 @@ namespace GALVEFEN.PCForms_R4500
                 frmExtTranslate frmExtTranslate = new frmExtTranslate(Rec);
                 frmExtTranslate.ShowDialog();
                 frmExtTranslate.BringToFront();
+                frmExtTranslate.Dispose();
             }
             catch (Exception ex)
             {

@@ -150,6 +150,8 @@ namespace GALVEFEN.PCForms_R4500
                 {
                     this.Rec.OffloadType = tRecComm.eDataType.Deleted;
                     this.ProgressBarOffloadData.Maximum = this.Rec.iNumDeletedDataBlocks;
+                    // The count field is hidden for deleted data, which is recovered whole.
+                    this.Rec.iNumBlocksToOffload = this.Rec.iNumDeletedDataBlocks;
                     this.lblOffloadInfo.Text = "Recovering Deleted Data...";
                     // All checks run before any control is hidden, so returning here leaves the
                     // dialog usable.
@@ -215,9 +217,9 @@ namespace GALVEFEN.PCForms_R4500
             // and Error from that shared object while the download runs.
             new Thread(new ThreadStart(this.Rec.GetBlockData)).Start();
             // This loop blocks the handler but keeps the UI pumping. It ends when the worker
-            // reports OffloadComplete or Fail, or when the timer tick resets the status to Idle after
-            // saving.
-            while ((this.Rec.MsgStatus != tRecComm.eMsgStatus.OffloadComplete) & (this.Rec.MsgStatus != tRecComm.eMsgStatus.Fail) & (this.Rec.MsgStatus != tRecComm.eMsgStatus.Idle))
+            // reports Fail, or when the timer tick resets the status to Idle after saving, so a
+            // complete offload is saved before the dialog closes.
+            while ((this.Rec.MsgStatus != tRecComm.eMsgStatus.Fail) & (this.Rec.MsgStatus != tRecComm.eMsgStatus.Idle))
             {
                 // DoEvents lets timer ticks run here. The progress display and SaveOffloadData
                 // therefore run on the UI thread while this handler is still on the stack.
@@ -326,7 +328,8 @@ namespace GALVEFEN.PCForms_R4500
             if (iStartBlk + iNumBlks > this.iMaxNumOffloadBlk)
             {
                 MessageBox.Show("Error Offload 100: The entered value for the number of " + " blocks to offload is too large!", "GALVEFENWinRec Status Box");
-                iNumBlks = this.iMaxNumOffloadBlk - iStartBlk;
+                // A start past the stored total leaves nothing to offload.
+                iNumBlks = Math.Max(0, this.iMaxNumOffloadBlk - iStartBlk);
                 this.txtNumBlksToOffload.Text = Convert.ToString(iNumBlks);
             }
             this.Rec.iNumBlocksToOffload = iNumBlks;
@@ -352,7 +355,7 @@ namespace GALVEFEN.PCForms_R4500
             // This handler shrinks the count without a message, unlike the count handler.
             if (iStartBlk + iNumBlks > this.iMaxNumOffloadBlk)
             {
-                iNumBlks = this.iMaxNumOffloadBlk - iStartBlk;
+                iNumBlks = Math.Max(0, this.iMaxNumOffloadBlk - iStartBlk);
                 this.txtNumBlksToOffload.Text = Convert.ToString(iNumBlks);
             }
             this.Rec.iNumBlocksToOffload = iNumBlks;
@@ -413,7 +416,7 @@ namespace GALVEFEN.PCForms_R4500
                 try
                 {
                     strEditorName = (string)rkCompR4500Test.GetValue("EditorName");
-                    strEditorArguments = (string)rkCompR4500Test.GetValue("EditorArguments");
+                    strEditorArguments = (string)rkCompR4500Test.GetValue("EditorArguments", "%f");
                 }
                 catch (Exception)
                 {
@@ -472,8 +475,11 @@ namespace GALVEFEN.PCForms_R4500
                     frmRemoveData.ShowDialog();
                     frmRemoveData.BringToFront();
                     Rec = frmRemoveData.Rec;
+                    frmRemoveData.Dispose();
                     string sFileExtOut;
-                    string[] sNameStrs = SaveFileDlg.FileName.Split('f');
+                    // The name before its first dot is the base that XlateBufData gave the view
+                    // files.
+                    string[] sNameStrs = SaveFileDlg.FileName.Split('.');
                     // The registry editor is used unless it is "iexplore" and the file has 10000
                     // lines or fewer. In that case a model-specific view XML is opened in iexplore
                     // instead. Above 10000 lines, iexplore is swapped for Excel.
@@ -569,6 +575,7 @@ namespace GALVEFEN.PCForms_R4500
                 rkCompR4500Test = rkComp.CreateSubKey("Settings");
                 rkCompR4500Test.SetValue("DataFolder", sSaveDir);
                 rkCompR4500Test.Close();
+                rkComp.Close();
                 SaveFileDlg.Dispose();
             }
             catch (Exception exception1)

@@ -63,6 +63,9 @@ namespace GALVEFEN.PCForms_R4500
             if (m_sEditorArguments != null)
                 txtbxArguments.Text = m_sEditorArguments;
             Hkey3.Close();
+            Hkey2.Close();
+            Hkey1.Close();
+            HKCU.Close();
         }
 
         private void btnOK_Click(object sender, System.EventArgs e)
@@ -132,13 +135,15 @@ namespace GALVEFEN.PCForms_R4500
                     strEditorArguments = "%f";
                 }
                 Hkey3.Close();
+                Hkey2.Close();
+                Hkey1.Close();
+                HKCU.Close();
 
                 // Create a string var for args
-                strEditorArguments = strEditorArguments.Replace("%f", _DataFileName);
-                // The quotes wrap the whole argument string, not just the file name. For example,
-                // "%f" with C:\My Data\t.csv becomes "C:\My Data\t.csv" in quotes, so a path with
-                // spaces stays one argument.
-                strEditorArguments = "\"" + strEditorArguments + "\"";
+                // The quotes wrap just the file name, so the other arguments stay apart. For
+                // example, "/e %f" with C:\My Data\t.csv becomes /e "C:\My Data\t.csv", so a path
+                // with spaces stays one argument.
+                strEditorArguments = strEditorArguments.Replace("%f", "\"" + _DataFileName + "\"");
                 // Kick off the app with the file and args
                 p1.EnableRaisingEvents = false;
                 // A bare name such as "Excel" works because .NET Framework starts the process
@@ -146,6 +151,7 @@ namespace GALVEFEN.PCForms_R4500
                 p1.StartInfo.FileName = strEditorName;
                 p1.StartInfo.Arguments = strEditorArguments;
                 p1.Start();
+                p1.Dispose();
             }
             catch (System.Security.SecurityException SecEx)
             {

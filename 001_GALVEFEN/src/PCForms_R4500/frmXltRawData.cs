@@ -87,12 +87,16 @@ namespace GALVEFEN.PCForms_R4500
             {
               MessageBox.Show("Error S1 cmbTranslate_Click:" + exc.Message
                                  + " Diag:" + sDiag, "GALVEFENWinRec 4500_12 Status Box");
+              // There is no data to translate; the dialog stays open, as after a failed
+              // translation.
+              myStream.Close();
+              XlateFileDlg.Dispose();
+              return;
             }
                 //
                 RawDataTab = new DataTable("RawData");
   						// This replaces the empty table made on the line above. It is null when
-  						// the XML has no RawData table, which includes a failed ReadXml, because
-  						// that error is only shown and the code carries on.
+  						// the XML has no RawData table.
   						RawDataTab = RawDataSet.Tables["RawData"];
             //
             myStream.Close();
@@ -103,12 +107,14 @@ namespace GALVEFEN.PCForms_R4500
             sFilenameXlt = xmlfile;
             sDiag = "0820";
             // Example: "C:\App\Backup\BackupData\Raw0412.xml" becomes "...\Raw0412_recover.csv",
-            // then "...\0412_recover.csv", then "C:\App\Data\0412_recover.csv". The folder swap
-            // applies only under \Backup\BackupData\. Otherwise the CSV lands beside the backup.
+            // then "...\0412_recover.csv", then "C:\App\Data\0412_recover.csv". "Raw" is taken
+            // from the file name only. The folder swap applies only under \Backup\BackupData\ or
+            // the model's \Backup\BackupData_<model>\. Otherwise the CSV lands beside the backup.
             sFilenameXlt = sFilenameXlt.Replace(".xml", "_recover.csv");
-            sFilenameXlt = sFilenameXlt.Replace("Raw", "");
+            sFilenameXlt = Path.Combine(Path.GetDirectoryName(sFilenameXlt), Path.GetFileName(sFilenameXlt).Replace("Raw", ""));
 
             sFilenameXlt = sFilenameXlt.Replace(@"\Backup\BackupData\", @"\Data\");
+            sFilenameXlt = sFilenameXlt.Replace(@"\Backup\BackupData_" + sModel + @"\", @"\Data\");
             //
             lblStatusLbl.Visible = true;
 						lblStatus.Visible = true;

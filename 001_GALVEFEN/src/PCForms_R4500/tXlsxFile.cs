@@ -324,6 +324,12 @@ namespace GALVEFEN.PCForms_R4500
                             strColLetter = "AZ";
                             break;
                         }
+                    // Columns past AZ take two letters the same way: 52 is "BA", 701 is "ZZ".
+                    default:
+                        {
+                            strColLetter = ((char)('A' + i / 26 - 1)).ToString() + (char)('A' + i % 26);
+                            break;
+                        }
                 }
 
                 // cell number i.e. A1
