@@ -1544,6 +1544,9 @@ namespace GALVEFEN.Class_Utilities_Library
 				starttime = DateTime.Now;
 				bNumPktsSent++;
 				MsgIn = new tMessage();
+				// A fresh resend budget, as for each block, so the last block is sent as
+				// InProgress and its answer is waited for.
+				iCurResends = 0;
 				SendSingleRplyPktRsp();
 				iDspMiles = 10010;
 				while ( (MsgStatus == eMsgStatus.InProgress) || (MsgStatus == eMsgStatus.FailResend) )
