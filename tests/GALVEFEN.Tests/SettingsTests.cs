@@ -31,16 +31,22 @@ namespace GALVEFEN.Tests
             Assert.Equal("2", PortList.strLastPortUsed);
         }
 
+        const string sSettings = @"Software\Advanced Telemetry Systems, Inc\GALVEFENWinRec_4500_12\Settings";
+        // frmSpreadsheetEditor is internal; Settings > Select Spreadsheet Editor opens it.
+        static readonly Type editor = typeof(frmMainWin).Assembly.GetType("GALVEFEN.PCForms_R4500.frmSpreadsheetEditor");
+
+        static void StoreEditor(string name, string arguments)
+        {
+            RegistryKey settings = Registry.CurrentUser.CreateSubKey(sSettings);
+            settings.SetValue("EditorName", name);
+            settings.SetValue("EditorArguments", arguments);
+            settings.Close();
+        }
+
         [Fact]
         public void StoredEditorArgumentsStayWhenTheEditorIsChosenAgain()
         {
-            const string sSettings = @"Software\Advanced Telemetry Systems, Inc\GALVEFENWinRec_4500_12\Settings";
-            RegistryKey settings = Registry.CurrentUser.CreateSubKey(sSettings);
-            settings.SetValue("EditorName", "editor");
-            settings.SetValue("EditorArguments", "ARG1 %f");
-            settings.Close();
-            // frmSpreadsheetEditor is internal; Settings > Select Spreadsheet Editor opens it.
-            Type editor = typeof(frmMainWin).Assembly.GetType("GALVEFEN.PCForms_R4500.frmSpreadsheetEditor");
+            StoreEditor("editor", "ARG1 %f");
             using (Form form = (Form)Activator.CreateInstance(editor))
             {
                 form.Shown += (s, e) => ((Button)form.Controls["btnOK"]).PerformClick();
@@ -52,13 +58,8 @@ namespace GALVEFEN.Tests
         [Fact]
         public void DataFileIsViewedWithTheStoredArgumentsApart()
         {
-            const string sSettings = @"Software\Advanced Telemetry Systems, Inc\GALVEFENWinRec_4500_12\Settings";
-            RegistryKey settings = Registry.CurrentUser.CreateSubKey(sSettings);
-            settings.SetValue("EditorName", "mkdir");
-            settings.SetValue("EditorArguments", "-p %f");
-            settings.Close();
+            StoreEditor("mkdir", "-p %f");
             string file = System.IO.Path.Combine(ReceiverStandIn.NewFolder(), "My Data", "t.csv");
-            Type editor = typeof(frmMainWin).Assembly.GetType("GALVEFEN.PCForms_R4500.frmSpreadsheetEditor");
             using (Form form = (Form)Activator.CreateInstance(editor))
                 editor.GetMethod("FillDataBox").Invoke(form, new object[] { file });
             for (int i = 0; i < 100 && !System.IO.Directory.Exists(file); i++)
