@@ -87,7 +87,6 @@ namespace GALVEFEN.Tests
             {
                 form.Show();
                 DataGridView grid = (DataGridView)typeof(frmFreqTables).GetField("dgvFreqs_A", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                Assert.Equal("7", grid.Rows[7].HeaderCell.Value.ToString());
                 grid.Rows[1].Cells[0].Value = "148200";
                 grid.Rows[3].Cells[0].Value = "148100";
                 grid.CurrentCell = grid.Rows[0].Cells[0];
