@@ -109,32 +109,6 @@ namespace GALVEFEN.Tests
             typeof(frmFreqTables).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new[] { sender });
 
         [Fact]
-        public void VariableTableLongerThanOnePacketReachesTheReceiverWhole()
-        {
-            using (ReceiverStandIn receiver = new ReceiverStandIn())
-            {
-                receiver.Connect();
-                tRecComm Rec = receiver.Rec;
-                Rec.iFreqTableNum = 2;
-                Rec.iTxType = 1;
-                Rec.iFreqTable = new int[300];
-                // 40 entries of four values are 160 values, more than one packet holds.
-                for (int k = 0; k < 40; k++)
-                {
-                    Rec.iFreqTable[4 * k] = 150000 + 10 * k;
-                    Rec.iFreqTable[4 * k + 1] = k;
-                    Rec.iFreqTable[4 * k + 2] = -k;
-                    Rec.iFreqTable[4 * k + 3] = 300;
-                }
-                Rec.iFreqCnt = 160;
-                Rec.SendFreqTable();
-                Assert.Equal(tRecComm.eErrorType.NA, Rec.Error);
-                string entries = string.Join(" ", Enumerable.Range(0, 40).Select(k => (150000 + 10 * k) + "(" + k + " " + (-k) + " 300)"));
-                Assert.Contains("set frequency table 2: variable, " + entries + "\n", receiver.Output);
-            }
-        }
-
-        [Fact]
         public void TableSentToTheReceiverReadsBack()
         {
             using (ReceiverStandIn receiver = new ReceiverStandIn())
@@ -160,6 +134,23 @@ namespace GALVEFEN.Tests
                 Rec.iFreqTable[1] = 154001;
                 Rec.SendFreqTable();
                 Assert.Equal(tRecComm.eErrorType.illegalFrequency, Rec.Error);
+
+                // A variable table of 40 entries, 160 values, takes more than one packet.
+                Rec.iFreqTableNum = 2;
+                Rec.iTxType = 1;
+                Rec.iFreqTable = new int[300];
+                for (int k = 0; k < 40; k++)
+                {
+                    Rec.iFreqTable[4 * k] = 150000 + 10 * k;
+                    Rec.iFreqTable[4 * k + 1] = k;
+                    Rec.iFreqTable[4 * k + 2] = -k;
+                    Rec.iFreqTable[4 * k + 3] = 300;
+                }
+                Rec.iFreqCnt = 160;
+                Rec.SendFreqTable();
+                Assert.Equal(tRecComm.eErrorType.NA, Rec.Error);
+                string entries = string.Join(" ", Enumerable.Range(0, 40).Select(k => (150000 + 10 * k) + "(" + k + " " + (-k) + " 300)"));
+                Assert.Contains("set frequency table 2: variable, " + entries + "\n", receiver.Output);
             }
         }
     }
