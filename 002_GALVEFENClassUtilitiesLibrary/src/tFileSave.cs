@@ -359,7 +359,7 @@ namespace GALVEFEN.Class_Utilities_Library
         // 500000: 510000 becomes 490000.
         dE = 1000000 - dE;
       }
-      dN = 0.9996 * (dUTMYOffset - 0 + dV * System.Math.Tan(dPhi) * System.Math.Pow(dAlpha, 2) / 2 + (5 - dT + 9 * dC + 4 * ( System.Math.Pow(dC, 2) * System.Math.Pow(dAlpha, 4) / 24 + (61 - 58 * dT + System.Math.Pow(dT, 2)) + 600 * dC - 2.224033924951223) * System.Math.Pow(dAlpha, 6) / 720));
+      dN = 0.9996 * (dUTMYOffset - 0 + dV * System.Math.Tan(dPhi) * (System.Math.Pow(dAlpha, 2) / 2 + (5 - dT + 9 * dC + 4 * System.Math.Pow(dC, 2)) * System.Math.Pow(dAlpha, 4) / 24 + (61 - 58 * dT + System.Math.Pow(dT, 2) + 600 * dC - 2.224033924951223) * System.Math.Pow(dAlpha, 6) / 720));
 
       if (LatHem == eHemisphere.S)
       {

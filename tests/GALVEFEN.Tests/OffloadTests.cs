@@ -138,11 +138,14 @@ namespace GALVEFEN.Tests
         }
 
         [Fact]
-        public void EastLongitudesGetTheirUtmZone()
+        public void UtmFixesGetTheirZoneAndNorthing()
         {
             MethodInfo convert = typeof(tFileSave).GetMethod("ConvertToUTM", BindingFlags.NonPublic | BindingFlags.Instance);
             string[] utm = (string[])convert.Invoke(new tFileSave("R4500S"), new object[] { 40.0, 105.5, tFileSave.eHemisphere.N, tFileSave.eHemisphere.E });
             Assert.Equal("48", utm[2]);
+            // 2.9 degrees west of zone 13's meridian, where the fourth-order term adds 2.2 m.
+            utm = (string[])convert.Invoke(new tFileSave("R4500S"), new object[] { 40.0, 107.9, tFileSave.eHemisphere.N, tFileSave.eHemisphere.W });
+            Assert.Equal(new[] { "252438.3", "4431786.2", "13" }, utm);
         }
 
         [Fact]
