@@ -185,7 +185,7 @@ namespace GALVEFEN.Class_Utilities_Library
 			int iChkSum;
 			// Every checksum sets the progress marker to 2000, so the diag number shown by
 			// ErrorMessage is the last marker set after the most recent checksum.
-			iMiles = ciValidFreq1;
+			iMiles = 2000;
 			
 			iChkSum = 0;
 			// Both bounds are inclusive. Example: bytes summing to 700 give high byte 2 and low
@@ -302,8 +302,8 @@ namespace GALVEFEN.Class_Utilities_Library
 					// and drops back to normal while waiting for the reply.
 					if (Source == tFileSave.eSource.PDA)
 						Thread.CurrentThread.Priority = ThreadPriority.AboveNormal;
-					MsgReply.PacketNumberReceived = (byte)bNumPktsReceived;
-					MsgReply.bPktNbrSent = (byte)bNumPktsSent;
+					MsgReply.PacketNumberReceived = bNumPktsReceived;
+					MsgReply.bPktNbrSent = bNumPktsSent;
 					// Bytes 9..11 carry the remaining count as a 24-bit big-endian value. Example:
 					// 70000 is sent as 1, 17, 112.
 					MsgReply.bBuf[ciHeaderSz]   = (byte) (_iKount/65536);
@@ -324,7 +324,7 @@ namespace GALVEFEN.Class_Utilities_Library
 					iCnt = ciHeaderSz + MsgReply.iNumOfDataBytes;
 					MsgReply.bBuf[iCnt ] = CheckSum.bHighByte;
 					MsgReply.bBuf[iCnt +1] = CheckSum.bLowByte;
-					MsgReply.bBuf[iCnt +2] = (byte) (int)ProtocolSymbol.End;
+					MsgReply.bBuf[iCnt +2] = (byte)ProtocolSymbol.End;
 					MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 					// Incremented after the packet is built, so ProcessInput expects the reply's
 					// PktNbrRec to equal this new value.
@@ -493,7 +493,7 @@ namespace GALVEFEN.Class_Utilities_Library
 		//  frequency, which is added back when retrieving.
 		//-------------------------------
 		{
-			const int iNowPnt = 4000;
+			const int ciMilesBase = 4000;
 			bool fContinue = false;
 			bool fRetry;
 			int iCnt,iNum;
@@ -505,7 +505,7 @@ namespace GALVEFEN.Class_Utilities_Library
 			// so failures at an early step use up the budget of later ones. It is reset to 0 once
 			// all three prerequisites succeed.
 			int _iTries = 0;
-			iMiles = iNowPnt;
+			iMiles = ciMilesBase;
 			MsgStatus = eMsgStatus.InProgress;
 			Error = eErrorType.NA;
 			strStatusTxt = string.Format("Loading Frequency Table {0}...", iTableNum);
@@ -513,7 +513,7 @@ namespace GALVEFEN.Class_Utilities_Library
 			if (!fConnected)
 			{
 				// Uses persist flag from StartUpQuery
-				iMiles = iNowPnt + 10;
+				iMiles = ciMilesBase + 10;
 				strCntTxt = "";
 				// Failure paths still set FreqTableComplete, so callers must read Error and the
 				// return value rather than MsgStatus.
@@ -527,7 +527,7 @@ namespace GALVEFEN.Class_Utilities_Library
 				{
 					_iTries++;
 					if (_iTries < 4) { continue; }
-					iMiles = iNowPnt + 20;
+					iMiles = ciMilesBase + 20;
 					strErrTxt += " Bad Start Query.";
 					strCntTxt = "";
 					Error = eErrorType.BadStartQuery;
@@ -538,7 +538,7 @@ namespace GALVEFEN.Class_Utilities_Library
 				{
 					_iTries++;
 					if (_iTries < 2) { continue; }
-					iMiles = iNowPnt + 30;
+					iMiles = ciMilesBase + 30;
 					strErrTxt += " Retrieval of the Lowest Frequency failed.";
 					strCntTxt = "";
 					Error = eErrorType.BadLowFreqRetrieval;
@@ -549,7 +549,7 @@ namespace GALVEFEN.Class_Utilities_Library
 				{
 					_iTries++;
 					if (_iTries < 2) { continue; }
-					iMiles = iNowPnt + 40;
+					iMiles = ciMilesBase + 40;
 					strErrTxt += " Retrieval of the Frequency Range failed.";
 					strCntTxt = "";
 					Error = eErrorType.BadFreqRangeRetrieval;
@@ -574,14 +574,14 @@ namespace GALVEFEN.Class_Utilities_Library
 				MsgReply.bBuf[9] = (byte) iTableNum;
 				MsgReply.bBuf[10] = 0;
 				MsgReply.bBuf[11] = 0;
-				MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-				MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+				MsgReply.PacketNumberReceived = bNumPktsReceived;
+				MsgReply.bPktNbrSent = bNumPktsSent;
 				// The stop index is PacketSize (12), the checksum slot, which is still zero in
 				// this fresh message.
 				ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 				MsgReply.bBuf[12] = CheckSum.bHighByte;
 				MsgReply.bBuf[13] = CheckSum.bLowByte;
-				MsgReply.bBuf[14] = (byte) (int)ProtocolSymbol.End;
+				MsgReply.bBuf[14] = (byte)ProtocolSymbol.End;
 				MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 
 				bNumPktsSent++;
@@ -596,7 +596,7 @@ namespace GALVEFEN.Class_Utilities_Library
 					// the read as failed.
 					if ( interval.TotalMilliseconds > 1500)
 					{
-						iMiles = iNowPnt + 60;
+						iMiles = ciMilesBase + 60;
 						_iTries++;
 						if (_iTries < 2)
 						{
@@ -622,7 +622,7 @@ namespace GALVEFEN.Class_Utilities_Library
                     i = MsgIn.bBuf[ciHeaderSz] % 16;
 					if (iTableNum != i)
 					{
-						iMiles = iNowPnt + 70;
+						iMiles = ciMilesBase + 70;
 						MsgStatus = eMsgStatus.Fail;
 						Error = eErrorType.BadFreqTableRetrieval;
 						return fContinue;
@@ -741,12 +741,12 @@ namespace GALVEFEN.Class_Utilities_Library
 				MsgReply.bPktType = (int)ePktType.Command;
 				MsgReply.CommandGroup = (int)CommandGroupCode.Config;
 				MsgReply.CommandSub = (int) eCmdSub.GetFreqRange;
-				MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-				MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+				MsgReply.PacketNumberReceived = bNumPktsReceived;
+				MsgReply.bPktNbrSent = bNumPktsSent;
 				ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 				MsgReply.bBuf[9] = CheckSum.bHighByte;
 				MsgReply.bBuf[10] = CheckSum.bLowByte;
-				MsgReply.bBuf[11] = (byte) (int)ProtocolSymbol.End;
+				MsgReply.bBuf[11] = (byte)ProtocolSymbol.End;
 				MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 				bNumPktsSent++;
 				MsgIn = new tMessage();
@@ -864,12 +864,12 @@ namespace GALVEFEN.Class_Utilities_Library
 				MsgReply.bPktType = (int)ePktType.Command;
 				MsgReply.CommandGroup = (int)CommandGroupCode.Config;
 				MsgReply.CommandSub = (int)eCmdSub.GetLowestFreq;
-				MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-				MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+				MsgReply.PacketNumberReceived = bNumPktsReceived;
+				MsgReply.bPktNbrSent = bNumPktsSent;
 				ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 				MsgReply.bBuf[9] = CheckSum.bHighByte;
 				MsgReply.bBuf[10] = CheckSum.bLowByte;
-				MsgReply.bBuf[11] = (byte) (int)ProtocolSymbol.End;
+				MsgReply.bBuf[11] = (byte)ProtocolSymbol.End;
 				MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 				bNumPktsSent++;
 				MsgIn = new tMessage();
@@ -965,12 +965,12 @@ namespace GALVEFEN.Class_Utilities_Library
 			MsgReply.bPktType = (int)ePktType.Command;
 			MsgReply.CommandGroup = (int)CommandGroupCode.TargetData;
 			MsgReply.CommandSub = (int)eCmdSub.TargetGetNbrStored;
-			MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-			MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+			MsgReply.PacketNumberReceived = bNumPktsReceived;
+			MsgReply.bPktNbrSent = bNumPktsSent;
 			ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 			MsgReply.bBuf[9] = CheckSum.bHighByte;
 			MsgReply.bBuf[10] = CheckSum.bLowByte;
-			MsgReply.bBuf[11] = (byte) (int)ProtocolSymbol.End;
+			MsgReply.bBuf[11] = (byte)ProtocolSymbol.End;
 			MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 			bNumPktsSent++;
 			MsgIn = new tMessage();
@@ -1072,12 +1072,12 @@ namespace GALVEFEN.Class_Utilities_Library
 				MsgReply.bPktType = (int)ePktType.Command;
 				MsgReply.CommandGroup = (int)CommandGroupCode.Config;
 				MsgReply.CommandSub = (int)eCmdSub.GetConfigDefaults;
-				MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-				MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+				MsgReply.PacketNumberReceived = bNumPktsReceived;
+				MsgReply.bPktNbrSent = bNumPktsSent;
 				ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 				MsgReply.bBuf[9] = CheckSum.bHighByte;
 				MsgReply.bBuf[10] = CheckSum.bLowByte;
-				MsgReply.bBuf[11] = (byte) (int)ProtocolSymbol.End;
+				MsgReply.bBuf[11] = (byte)ProtocolSymbol.End;
 				MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 				bNumPktsSent++;
 				MsgIn = new tMessage();
@@ -1174,8 +1174,6 @@ namespace GALVEFEN.Class_Utilities_Library
 			iMaxStatHold += MsgIn.bBuf[30];
 			iDefAerTimeOutHalfSecs = MsgIn.bBuf[31] * 256;
 			iDefAerTimeOutHalfSecs += MsgIn.bBuf[32];
-			// The aerial timeout is kept in half seconds and shown in seconds: 5 becomes 2.5.
-			float _f = iDefAerTimeOutHalfSecs / 2.0f;
 			iNmfsPeriod = MsgIn.bBuf[33]*256;
 			iNmfsPeriod += MsgIn.bBuf[34];
             // On models that use byte 33 as the coded flag it is 0 or 1, giving CodedwithData or
@@ -1226,7 +1224,8 @@ namespace GALVEFEN.Class_Utilities_Library
             ConfigRec.strMaxStatHold = Convert.ToString(iMaxStatHold);
 
             ConfigRec.strScanRate = Convert.ToString(iDefScanRateHalfSecs);
-            ConfigRec.strAerTimeOut = Convert.ToString(_f);
+            // The aerial timeout is kept in half seconds and shown in seconds: 5 becomes 2.5.
+            ConfigRec.strAerTimeOut = Convert.ToString(iDefAerTimeOutHalfSecs / 2.0f);
             ConfigRec.strScanTime = Convert.ToString(iDefStatScanRateSecs);
             ConfigRec.strTimeOut = Convert.ToString(iDefStatTimeOut);
             ConfigRec.strStoreRt= Convert.ToString(iDefStatStoreRate);
@@ -1386,8 +1385,8 @@ namespace GALVEFEN.Class_Utilities_Library
 			MsgReply.bPktType = (int)ePktType.Command;
 			MsgReply.CommandGroup = (int)CommandGroupCode.TargetData;
 			MsgReply.CommandSub = (int)eCmdSub.TargetClearData;
-			MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-			MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+			MsgReply.PacketNumberReceived = bNumPktsReceived;
+			MsgReply.bPktNbrSent = bNumPktsSent;
 			ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 			MsgReply.bBuf[9] = CheckSum.bHighByte;
 			MsgReply.bBuf[10] = CheckSum.bLowByte;
@@ -1474,8 +1473,8 @@ namespace GALVEFEN.Class_Utilities_Library
 					j = i;
 					MsgReply.iNumOfDataBytes = j;
 	                MsgReply.PacketSize = (byte)(i+ciHeaderSz);
-					MsgReply.bPktNbrSent = (byte) bNumPktsSent;
-					MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
+					MsgReply.bPktNbrSent = bNumPktsSent;
+					MsgReply.PacketNumberReceived = bNumPktsReceived;
 
 					// The buffer is reused between blocks, so the slot after the data may still
 					// hold a byte from a longer block. Zeroing it keeps that byte out of the
@@ -1533,13 +1532,13 @@ namespace GALVEFEN.Class_Utilities_Library
 				MsgReply.CommandGroup = (int)CommandGroupCode.Dsp;
 				MsgReply.CommandSub = (int)eCmdSub.DspFirmwareLastBlk;
 				MsgReply.iNumOfDataBytes = 1;
-				MsgReply.bPktNbrSent = (byte) bNumPktsSent;
-				MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
+				MsgReply.bPktNbrSent = bNumPktsSent;
+				MsgReply.PacketNumberReceived = bNumPktsReceived;
 				MsgReply.bBuf[10] = 0;
 				ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 				MsgReply.bBuf[10] = CheckSum.bHighByte;
 				MsgReply.bBuf[11] = CheckSum.bLowByte;
-				MsgReply.bBuf[12] = (byte) (int)ProtocolSymbol.End;
+				MsgReply.bBuf[12] = (byte)ProtocolSymbol.End;
 				MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 				starttime = DateTime.Now;
 				bNumPktsSent++;
@@ -1672,8 +1671,8 @@ namespace GALVEFEN.Class_Utilities_Library
                     MsgReply.bPktType = (int)ePktType.Command;
                     MsgReply.CommandGroup = (int)CommandGroupCode.Freq;
                     MsgReply.CommandSub = (int)eCmdSub.SetFreqTable;
-                    MsgReply.PacketNumberReceived = (byte)bNumPktsReceived;
-                    MsgReply.bPktNbrSent = (byte)bNumPktsSent;
+                    MsgReply.PacketNumberReceived = bNumPktsReceived;
+                    MsgReply.bPktNbrSent = bNumPktsSent;
                     // Byte 9 packs the table number in the low nibble and the transmitter type in
                     // the high nibble, the layout GetFreqTable decodes. Example: table 3, type 1
                     // gives 19.
@@ -1742,7 +1741,7 @@ namespace GALVEFEN.Class_Utilities_Library
                     ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
                     MsgReply.bBuf[9 + iCnt++] = CheckSum.bHighByte;
                     MsgReply.bBuf[9 + iCnt++] = CheckSum.bLowByte;
-                    MsgReply.bBuf[9 + iCnt++] = (byte)(int)ProtocolSymbol.End;
+                    MsgReply.bBuf[9 + iCnt++] = (byte)ProtocolSymbol.End;
                     MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
                     bNumPktsSent++;
                     MsgIn = new tMessage();
@@ -1839,8 +1838,8 @@ namespace GALVEFEN.Class_Utilities_Library
 			MsgReply.bPktType = (int)ePktType.Command;
 			MsgReply.CommandGroup = (int)CommandGroupCode.Config;
 			MsgReply.CommandSub = (int)eCmdSub.SetTime;
-			MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-			MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+			MsgReply.PacketNumberReceived = bNumPktsReceived;
+			MsgReply.bPktNbrSent = bNumPktsSent;
 			// Byte 9 is the year minus 2000, bytes 10..11 the day of the year split at 256, byte
 			// 12 the hour and byte 13 the minute. All come from starttime, so a single instant is
 			// sent.
@@ -1873,7 +1872,7 @@ namespace GALVEFEN.Class_Utilities_Library
 				}
 			}
 			// Example: 2024 is sent as 24.
-			_iYr -= ciValidFreq1;
+			_iYr -= 2000;
 			MsgReply.bBuf[9] = (byte) _iYr;
 			iKount += i;
 			if (iKount > 366)
@@ -1896,7 +1895,7 @@ namespace GALVEFEN.Class_Utilities_Library
 			ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 			MsgReply.bBuf[14] = CheckSum.bHighByte;
 			MsgReply.bBuf[15] = CheckSum.bLowByte;
-			MsgReply.bBuf[16] = (byte) (int)ProtocolSymbol.End;
+			MsgReply.bBuf[16] = (byte)ProtocolSymbol.End;
 			MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 			bNumPktsSent++;
 			MsgIn = new tMessage();
@@ -1933,7 +1932,7 @@ namespace GALVEFEN.Class_Utilities_Library
             byte bByte1;
 			int i;
 			int iKount = 0;
-			iMiles = ciValidFreq3;
+			iMiles = 8000;
 			MsgStatus = eMsgStatus.InProgress;
 			Error = eErrorType.NA;
 			if (!fConnected)
@@ -1977,8 +1976,8 @@ namespace GALVEFEN.Class_Utilities_Library
 			MsgReply.bPktType = (int)ePktType.Command;
 			MsgReply.CommandGroup = (int)CommandGroupCode.Config;
 			MsgReply.CommandSub = (int)eCmdSub.SetConfigDefaults;
-			MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-			MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+			MsgReply.PacketNumberReceived = bNumPktsReceived;
+			MsgReply.bPktNbrSent = bNumPktsSent;
 			// The layout matches what GetRecConfig decodes. Byte 9 is always 0.
 			MsgReply.bBuf[9] = 0;
 			// Parsed as decimal and cast to int, so a fractional entry is truncated: "2.5" becomes
@@ -2122,7 +2121,7 @@ namespace GALVEFEN.Class_Utilities_Library
 			ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
 			MsgReply.bBuf[51] = CheckSum.bHighByte;
 			MsgReply.bBuf[52] = CheckSum.bLowByte;
-			MsgReply.bBuf[53] = (byte) (int)ProtocolSymbol.End;
+			MsgReply.bBuf[53] = (byte)ProtocolSymbol.End;
 			MsgReply.iSize = ciHeaderSz + MsgReply.iNumOfDataBytes + ciFooterSz;
 			//
 			bNumPktsSent++;
@@ -2300,8 +2299,8 @@ namespace GALVEFEN.Class_Utilities_Library
 				MsgReply.bPktType = (int)ePktType.Command;
 				MsgReply.CommandGroup = (int)CommandGroupCode.Query;
 				MsgReply.CommandSub = (int)eCmdSub.Query;
-				MsgReply.PacketNumberReceived = (byte) bNumPktsReceived;
-				MsgReply.bPktNbrSent = (byte) bNumPktsSent;
+				MsgReply.PacketNumberReceived = bNumPktsReceived;
+				MsgReply.bPktNbrSent = bNumPktsSent;
 				// The single data byte, cbPCQuery, identifies the host.
 				MsgReply.bBuf[9] = cbPCQuery;
 				ComputeCheckSum(MsgReply.bBuf, 2, MsgReply.PacketSize);
@@ -2463,7 +2462,7 @@ namespace GALVEFEN.Class_Utilities_Library
         }
 		//===============================
 
-		#region VARIABLES 1
+		#region VARIABLES
 		public int ciTargetSize;
 		public bool fConnected;
 		public bool fReady;
