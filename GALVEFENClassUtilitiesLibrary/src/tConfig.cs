@@ -256,25 +256,25 @@ namespace GALVEFEN.Class_Utilities_Library
             // Differentiate between R4520C, R4500S and R4500N for the banner
             switch (iModel)
             {
-                case 2:
+                case (int)tInfo.eRecType.R4500N:
                     mStreamWriter.WriteLine("GarvaRio' R4500N Series Receiver-Data Logger");
                     break;
-                case 0:
+                case (int)tInfo.eRecType.R4500S:
                     mStreamWriter.WriteLine("GarvaRio' R4500S Series Receiver-Data Logger");
                     break;
-                case 1:
+                case (int)tInfo.eRecType.R4520C:
                     mStreamWriter.WriteLine("GarvaRio' R4520C Series Receiver-Data Logger");
                     break;
-                case 3:
+                case (int)tInfo.eRecType.R4500C:
                     mStreamWriter.WriteLine("GarvaRio' R4500C Series Receiver-Data Logger");
                     break;
-                case 4:
+                case (int)tInfo.eRecType.R8500S:
                     mStreamWriter.WriteLine("GarvaRio' R8500S Series Receiver-Data Logger");
                     break;
-                case 5:
+                case (int)tInfo.eRecType.R8520C:
                     mStreamWriter.WriteLine("GarvaRio' R8520C Series Receiver-Data Logger");
                     break;
-                case 7:
+                case (int)tInfo.eRecType.R8500C:
                     mStreamWriter.WriteLine("GarvaRio' R8500C Series Receiver-Data Logger");
                     break;
             }
@@ -303,9 +303,9 @@ namespace GALVEFEN.Class_Utilities_Library
             mStreamWriter.WriteLine("Lowest Frequency," + Config.strLowFreq + ",");
             mStreamWriter.WriteLine("Frequency Range," + Config.strFreqRange + ",");
 
-            // Models 0 and 4 (R4500S, R8500S) alone get the pulse-rate, tolerance, pattern and
+            // The R4500S and R8500S alone get the pulse-rate, tolerance, pattern and
             // sensor-data keys.
-            if (iModel == 0 || iModel == 4)  
+            if (iModel == (int)tInfo.eRecType.R4500S || iModel == (int)tInfo.eRecType.R8500S)  
             {
                 mStreamWriter.WriteLine("Max Stat Hold," + Config.strMaxStatHold + ",");
                 mStreamWriter.WriteLine("Fixed Period Tx," + Config.strFxdPrdTx + ",");
@@ -333,14 +333,14 @@ namespace GALVEFEN.Class_Utilities_Library
             // "code" at the beginning to identify 4500C files going
             // forward.
             // For R8500C, also use coded tx
-            if (iModel == 3 || this.iModel == 7)
+            if (iModel == (int)tInfo.eRecType.R4500C || this.iModel == (int)tInfo.eRecType.R8500C)
             {
                 mStreamWriter.WriteLine("Coded Tx," + Config.strFxdPrdTx + ",");
                 mStreamWriter.WriteLine("Coded Tx with Data," + Config.strVarPrdTx + ",");
             }
             mStreamWriter.WriteLine("Scan Rate," + Config.strScanRate + ",");
             // The S models write no Aerial Time Out; every other model does.
-            if (iModel != 0 && iModel != 4)
+            if (iModel != (int)tInfo.eRecType.R4500S && iModel != (int)tInfo.eRecType.R8500S)
             {
                 mStreamWriter.WriteLine("Aerial Time Out," + Config.strAerTimeOut + ",");
             }
@@ -358,7 +358,7 @@ namespace GALVEFEN.Class_Utilities_Library
             mStreamWriter.WriteLine("Table 10," + Config.strTbl10 + ",");
             mStreamWriter.WriteLine("Table 11," + Config.strTbl11 + ",");
             mStreamWriter.WriteLine("Table 12," + Config.strTbl12 + ",");
-            if (iModel == 0 || iModel == 4)
+            if (iModel == (int)tInfo.eRecType.R4500S || iModel == (int)tInfo.eRecType.R8500S)
             {
                 mStreamWriter.WriteLine("Continual Scan," + Config.strContScan + ",");
                 mStreamWriter.WriteLine("Periodic Scan," + Config.strPrdScan + ",");
@@ -379,8 +379,8 @@ namespace GALVEFEN.Class_Utilities_Library
             mStreamWriter.WriteLine("Stat Table 10," + Config.strStatTbl10 + ",");
             mStreamWriter.WriteLine("Stat Table 11," + Config.strStatTbl11 + ",");
             mStreamWriter.WriteLine("Stat Table 12," + Config.strStatTbl12 + ",");
-            // Code Period is written only for model 2 (R4500N).
-            if (iModel == 2)
+            // Code Period is written only for the R4500N.
+            if (iModel == (int)tInfo.eRecType.R4500N)
             {
                 mStreamWriter.WriteLine("Code Period," + Config.strPeriod + ",");
             }
@@ -393,7 +393,7 @@ namespace GALVEFEN.Class_Utilities_Library
             mStreamWriter.WriteLine("Ref Frequency offset," + Config.strRefFreqOffset + ",");
             mStreamWriter.WriteLine("Ref Store Rate," + Config.strRefStoreRt + ",");
             // The reference coefficients are written only for the S models.
-            if (iModel == 0 || iModel == 4) 
+            if (iModel == (int)tInfo.eRecType.R4500S || iModel == (int)tInfo.eRecType.R8500S) 
             {
                 mStreamWriter.WriteLine("Ref Coefficient A," + Config.strRefCoeffA + ",");
                 mStreamWriter.WriteLine("Ref Coefficient B," + Config.strRefCoeffB + ",");

@@ -231,7 +231,7 @@ namespace GALVEFEN.Class_Utilities_Library
       TblRaw.Columns.Add(new DataColumn("9", typeof(byte)));
       TblRaw.Columns.Add(new DataColumn("10", typeof(byte)));
       // The loop below wraps at ciTargetSize, so it never fills columns 11 and 12.
-      if (iModel == 3 || iModel == 7)  // R4500C or R8500C
+      if (iModel == (int)tInfo.eRecType.R4500C || iModel == (int)tInfo.eRecType.R8500C)
       {
         TblRaw.Columns.Add(new DataColumn("11", typeof(byte)));
         TblRaw.Columns.Add(new DataColumn("12", typeof(byte)));
@@ -559,25 +559,25 @@ namespace GALVEFEN.Class_Utilities_Library
       // number without a case here gets no apply-templates line, so its rows are not shown.
       switch (iModel)
       {
-        case 2:  // R4500N
+        case (int)tInfo.eRecType.R4500N:
           wXsl.WriteLine("        <xsl:apply-templates select=\"R4500N_Header\"/>");
           break;
-        case 0:  // R4500S
+        case (int)tInfo.eRecType.R4500S:
           wXsl.WriteLine("        <xsl:apply-templates select=\"R4500S_Header\"/>");
           break;
-        case 1:  // R4520C
+        case (int)tInfo.eRecType.R4520C:
           wXsl.WriteLine("        <xsl:apply-templates select=\"R4520C_Header\"/>");
           break;
-        case 3:  // R4500C
+        case (int)tInfo.eRecType.R4500C:
           wXsl.WriteLine("        <xsl:apply-templates select=\"R4500C_Header\"/>");
           break;
-        case 4:  // R8500S
+        case (int)tInfo.eRecType.R8500S:
           wXsl.WriteLine("        <xsl:apply-templates select=\"R8500S_Header\"/>");
           break;
-        case 5:  // R8520C
+        case (int)tInfo.eRecType.R8520C:
           wXsl.WriteLine("        <xsl:apply-templates select=\"R8520C_Header\"/>");
           break;
-        case 7:  // R8500C
+        case (int)tInfo.eRecType.R8500C:
           wXsl.WriteLine("        <xsl:apply-templates select=\"R8500C_Header\"/>");
           break;
       }
@@ -746,25 +746,25 @@ namespace GALVEFEN.Class_Utilities_Library
       wXsl.WriteLine(" ");
       switch (iModel)
       {
-        case 2:  // R4500N
+        case (int)tInfo.eRecType.R4500N:
           wXsl.WriteLine("          <xsl:apply-templates select=\"R4500N_Data\"/>");
           break;
-        case 0:  // R4500S
+        case (int)tInfo.eRecType.R4500S:
           wXsl.WriteLine("          <xsl:apply-templates select=\"R4500S_Data\"/>");
           break;
-        case 1:  // R4520C
+        case (int)tInfo.eRecType.R4520C:
           wXsl.WriteLine("          <xsl:apply-templates select=\"R4520C_Data\"/>");
           break;
-        case 3:  // R4500C
+        case (int)tInfo.eRecType.R4500C:
           wXsl.WriteLine("          <xsl:apply-templates select=\"R4500C_Data\"/>");
           break;
-        case 4:  // R8500S
+        case (int)tInfo.eRecType.R8500S:
           wXsl.WriteLine("          <xsl:apply-templates select=\"R8500S_Data\"/>");
           break;
-        case 5:  // R8520C
+        case (int)tInfo.eRecType.R8520C:
           wXsl.WriteLine("          <xsl:apply-templates select=\"R8520C_Data\"/>");
           break;
-        case 7:  // R8500C
+        case (int)tInfo.eRecType.R8500C:
           wXsl.WriteLine("          <xsl:apply-templates select=\"R8500C_Data\"/>");
           break;
       }
@@ -776,25 +776,25 @@ namespace GALVEFEN.Class_Utilities_Library
         WriteStylesheetHDR_TD_Params(wXsl);
         switch (iModel)
         {
-          case 2: // R4500N
+          case (int)tInfo.eRecType.R4500N:
             wXsl.WriteLine("          <xsl:apply-templates select=\"R4500N_Parameters\"/>");
             break;
-          case 0: // R4500S
+          case (int)tInfo.eRecType.R4500S:
             wXsl.WriteLine("          <xsl:apply-templates select=\"R4500S_Parameters\"/>");
             break;
-          case 1: // R4520C
+          case (int)tInfo.eRecType.R4520C:
             wXsl.WriteLine("          <xsl:apply-templates select=\"R4520C_Parameters\"/>");
             break;
-          case 3: // R4500C
+          case (int)tInfo.eRecType.R4500C:
             wXsl.WriteLine("          <xsl:apply-templates select=\"R4500C_Parameters\"/>");
             break;
-          case 4: // R8500S
+          case (int)tInfo.eRecType.R8500S:
             wXsl.WriteLine("          <xsl:apply-templates select=\"R8500S_Parameters\"/>");
             break;
-          case 5: // R8520C
+          case (int)tInfo.eRecType.R8520C:
             wXsl.WriteLine("          <xsl:apply-templates select=\"R8520C_Parameters\"/>");
             break;
-          case 7: // R8500C
+          case (int)tInfo.eRecType.R8500C:
             wXsl.WriteLine("          <xsl:apply-templates select=\"R8500C_Parameters\"/>");
             break;
         }
@@ -806,25 +806,25 @@ namespace GALVEFEN.Class_Utilities_Library
       wXsl.WriteLine("");
       switch (iModel)
       {
-        case 2: // R4500N
+        case (int)tInfo.eRecType.R4500N:
           wXsl.WriteLine("  <xsl:template match=\"R4500N_Header\">");
           break;
-        case 0: // R4500S
+        case (int)tInfo.eRecType.R4500S:
           wXsl.WriteLine("  <xsl:template match=\"R4500S_Header\">");
           break;
-        case 1: // R4520C
+        case (int)tInfo.eRecType.R4520C:
           wXsl.WriteLine("  <xsl:template match=\"R4520C_Header\">");
           break;
-        case 3: // R4500C
+        case (int)tInfo.eRecType.R4500C:
           wXsl.WriteLine("  <xsl:template match=\"R4500C_Header\">");
           break;
-        case 4: // R8500S
+        case (int)tInfo.eRecType.R8500S:
           wXsl.WriteLine("  <xsl:template match=\"R8500S_Header\">");
           break;
-        case 5: // R8520C
+        case (int)tInfo.eRecType.R8520C:
           wXsl.WriteLine("  <xsl:template match=\"R8520C_Header\">");
           break;
-        case 7: // R8500C
+        case (int)tInfo.eRecType.R8500C:
           wXsl.WriteLine("  <xsl:template match=\"R8500C_Header\">");
           break;
       }
@@ -845,25 +845,25 @@ namespace GALVEFEN.Class_Utilities_Library
       wXsl.WriteLine("  </xsl:template>");
       switch (iModel)
       {
-        case 2:  // R4500N
+        case (int)tInfo.eRecType.R4500N:
           wXsl.WriteLine("  <xsl:template match=\"R4500N_Data\">");
           break;
-        case 0:  // R4500S
+        case (int)tInfo.eRecType.R4500S:
           wXsl.WriteLine("  <xsl:template match=\"R4500S_Data\">");
           break;
-        case 1: // R4520C
+        case (int)tInfo.eRecType.R4520C:
           wXsl.WriteLine("  <xsl:template match=\"R4520C_Data\">");
           break;
-        case 3:  // R4500C
+        case (int)tInfo.eRecType.R4500C:
           wXsl.WriteLine("  <xsl:template match=\"R4500C_Data\">");
           break;
-        case 4:  // R8500S
+        case (int)tInfo.eRecType.R8500S:
           wXsl.WriteLine("  <xsl:template match=\"R8500S_Data\">");
           break;
-        case 5: // R8520C
+        case (int)tInfo.eRecType.R8520C:
           wXsl.WriteLine("  <xsl:template match=\"R8520C_Data\">");
           break;
-        case 7:  // R8500C
+        case (int)tInfo.eRecType.R8500C:
           wXsl.WriteLine("  <xsl:template match=\"R8500C_Data\">");
           break;
       }
@@ -926,7 +926,7 @@ namespace GALVEFEN.Class_Utilities_Library
       wXsl.WriteLine("      </td>");
       switch ( iModel )
       {
-        case 2: // R4500N
+        case (int)tInfo.eRecType.R4500N:
           wXsl.WriteLine("      <td>");
           wXsl.WriteLine("        <xsl:value-of select=\"Code\"/>");
           wXsl.WriteLine("      </td>");
@@ -937,7 +937,7 @@ namespace GALVEFEN.Class_Utilities_Library
           wXsl.WriteLine("        <xsl:value-of select=\"NumDet\"/>");
           wXsl.WriteLine("      </td>");
           break;
-        case 0: // R4500S
+        case (int)tInfo.eRecType.R4500S:
           wXsl.WriteLine("      <td>");
           wXsl.WriteLine("        <xsl:value-of select=\"Sig\"/>");
           wXsl.WriteLine("      </td>");
@@ -951,7 +951,7 @@ namespace GALVEFEN.Class_Utilities_Library
           wXsl.WriteLine("        <xsl:value-of select=\"NumMatch\"/>");
           wXsl.WriteLine("      </td>");
           break;
-        case 4: // R8500S
+        case (int)tInfo.eRecType.R8500S:
           wXsl.WriteLine("      <td>");
           wXsl.WriteLine("        <xsl:value-of select=\"Sig\"/>");
           wXsl.WriteLine("      </td>");
@@ -965,7 +965,7 @@ namespace GALVEFEN.Class_Utilities_Library
           wXsl.WriteLine("        <xsl:value-of select=\"NumMatch\"/>");
           wXsl.WriteLine("      </td>");
           break;
-        case 1: // R4520C
+        case (int)tInfo.eRecType.R4520C:
           wXsl.WriteLine("      <td>");
           wXsl.WriteLine("        <xsl:value-of select=\"Code\"/>");
           wXsl.WriteLine("      </td>");
@@ -979,7 +979,7 @@ namespace GALVEFEN.Class_Utilities_Library
           wXsl.WriteLine("        <xsl:value-of select=\"NumMort\"/>");
           wXsl.WriteLine("      </td>");
           break;
-        case 5: // R8520C
+        case (int)tInfo.eRecType.R8520C:
           wXsl.WriteLine("      <td>");
           wXsl.WriteLine("        <xsl:value-of select=\"Code\"/>");
           wXsl.WriteLine("      </td>");
@@ -993,7 +993,7 @@ namespace GALVEFEN.Class_Utilities_Library
           wXsl.WriteLine("        <xsl:value-of select=\"NumMort\"/>");
           wXsl.WriteLine("      </td>");
           break;
-        case 3: // R4500C
+        case (int)tInfo.eRecType.R4500C:
           wXsl.WriteLine("      <td>");
           wXsl.WriteLine("        <xsl:value-of select=\"Code\"/>");
           wXsl.WriteLine("      </td>");
@@ -1010,7 +1010,7 @@ namespace GALVEFEN.Class_Utilities_Library
           wXsl.WriteLine("        <xsl:value-of select=\"Data\"/>");
           wXsl.WriteLine("      </td>");
           break;
-        case 7: // R8500C
+        case (int)tInfo.eRecType.R8500C:
           wXsl.WriteLine("      <td>");
           wXsl.WriteLine("        <xsl:value-of select=\"Code\"/>");
           wXsl.WriteLine("      </td>");
@@ -1084,25 +1084,25 @@ namespace GALVEFEN.Class_Utilities_Library
       wXsl.WriteLine("  </xsl:template>");
       switch (iModel)
       {
-        case 2: // R4500N
+        case (int)tInfo.eRecType.R4500N:
           wXsl.WriteLine("  <xsl:template match=\"R4500N_Parameters\">");
           break;
-        case 0: // R4500S
+        case (int)tInfo.eRecType.R4500S:
           wXsl.WriteLine("  <xsl:template match=\"R4500S_Parameters\">");
           break;
-        case 1: // R4520C
+        case (int)tInfo.eRecType.R4520C:
           wXsl.WriteLine("  <xsl:template match=\"R4520C_Parameters\">");
           break;
-        case 3: // R4500C
+        case (int)tInfo.eRecType.R4500C:
           wXsl.WriteLine("  <xsl:template match=\"R4500C_Parameters\">");
           break;
-        case 4: // R8500S
+        case (int)tInfo.eRecType.R8500S:
           wXsl.WriteLine("  <xsl:template match=\"R8500S_Parameters\">");
           break;
-        case 5: // R8520C
+        case (int)tInfo.eRecType.R8520C:
           wXsl.WriteLine("  <xsl:template match=\"R8520C_Parameters\">");
           break;
-        case 7: // R8500C
+        case (int)tInfo.eRecType.R8500C:
           wXsl.WriteLine("  <xsl:template match=\"R8500C_Parameters\">");
           break;
       }
@@ -1141,7 +1141,7 @@ namespace GALVEFEN.Class_Utilities_Library
       wXsl.WriteLine("        <xsl:value-of select=\"Reference_Frequency\"/>");
       wXsl.WriteLine("      </td>");
 
-      if (iModel == 3 || iModel == 7)
+      if (iModel == (int)tInfo.eRecType.R4500C || iModel == (int)tInfo.eRecType.R8500C)
       {
         wXsl.WriteLine("      <td>");
         wXsl.WriteLine("        <xsl:value-of select=\"Coded_Tag_Type\"/>");
@@ -1416,33 +1416,33 @@ namespace GALVEFEN.Class_Utilities_Library
         // model.
         switch (iModel)
         {
-          case 2:  // R4500N
+          case (int)tInfo.eRecType.R4500N:
             RecTable.Columns.Add(col05);
             RecTable.Columns.Add(col08);
             break;
-          case 0:  // R4500S
+          case (int)tInfo.eRecType.R4500S:
             RecTable.Columns.Add(col04);
             RecTable.Columns.Add(col06);
             RecTable.Columns.Add(col07);
             RecTable.Columns.Add(col011);
             break;
-          case 4:  // R8500S
+          case (int)tInfo.eRecType.R8500S:
             RecTable.Columns.Add(col04);
             RecTable.Columns.Add(col06);
             RecTable.Columns.Add(col07);
             RecTable.Columns.Add(col011);
             break;
-          case 1:  // R4520C
+          case (int)tInfo.eRecType.R4520C:
             RecTable.Columns.Add(col05);
             RecTable.Columns.Add(col08);
             RecTable.Columns.Add(col09);
             break;
-          case 5:  // R8520C
+          case (int)tInfo.eRecType.R8520C:
             RecTable.Columns.Add(col05);
             RecTable.Columns.Add(col08);
             RecTable.Columns.Add(col09);
             break;
-          case 3:  // R4500C
+          case (int)tInfo.eRecType.R4500C:
             DataColumn col13 = new DataColumn("DataInd", typeof(string));
             DataColumn col14 = new DataColumn("Data", typeof(string));
             RecTable.Columns.Add(col05);
@@ -1451,7 +1451,7 @@ namespace GALVEFEN.Class_Utilities_Library
             RecTable.Columns.Add(col13);
             RecTable.Columns.Add(col14);
             break;
-          case 7:  // R8500C
+          case (int)tInfo.eRecType.R8500C:
             DataColumn col23 = new DataColumn("DataInd", typeof(string));
             DataColumn col24 = new DataColumn("Data", typeof(string));
             RecTable.Columns.Add(col05);
@@ -1512,7 +1512,7 @@ namespace GALVEFEN.Class_Utilities_Library
         TblRecPrms.Columns.Add(col32);    // Timeout value
         // R4500S and R8500S have no Aerial_TimeOut column. Every write to it is guarded by this
         // same test, because naming a missing column throws.
-        if (iModel != 0 && iModel != 4)
+        if (iModel != (int)tInfo.eRecType.R4500S && iModel != (int)tInfo.eRecType.R8500S)
         {
           TblRecPrms.Columns.Add(col33);// Aerial Timeout value
         }
@@ -1545,7 +1545,7 @@ namespace GALVEFEN.Class_Utilities_Library
         MyRow["Block_Type"] = null;
         MyRow["Scan_Type"] = null;
         MyRow["TimeOut"] = null;
-        if (iModel != 0 && iModel != 4)
+        if (iModel != (int)tInfo.eRecType.R4500S && iModel != (int)tInfo.eRecType.R8500S)
         {
           MyRow["Aerial_TimeOut"] = null;
         }
@@ -1581,25 +1581,25 @@ namespace GALVEFEN.Class_Utilities_Library
               // the others. Only its top two bits (value / 64) are read.
               switch (iModel)
               {
-                case 2:  // R4500N
+                case (int)tInfo.eRecType.R4500N:
                   j = 6;
                   break;
-                case 0:  // R4500S
+                case (int)tInfo.eRecType.R4500S:
                   j = 5;
                   break;
-                case 4:  // R8500S
+                case (int)tInfo.eRecType.R8500S:
                   j = 5;
                   break;
-                case 1:  // R4520C
+                case (int)tInfo.eRecType.R4520C:
                   j = 6;
                   break;
-                case 3:  // R4500C
+                case (int)tInfo.eRecType.R4500C:
                   j = 6;
                   break;
-                case 5:  // R8520C
+                case (int)tInfo.eRecType.R8520C:
                   j = 6;
                   break;
-                case 7:  // R8500C
+                case (int)tInfo.eRecType.R8500C:
                   j = 6;
                   break;
                 default:
@@ -1685,7 +1685,7 @@ namespace GALVEFEN.Class_Utilities_Library
                 if (thisBlockType == eBlockType.AerialLogFirstHalf)
                 {
                   sMiles = "1135";
-                  if (iModel == 0 || iModel == 4)	// R4500S or R8500S
+                  if (iModel == (int)tInfo.eRecType.R4500S || iModel == (int)tInfo.eRecType.R8500S)
                   {
                     switch ((byte)TblRaw.Rows[i][6] / 64)
                     {
@@ -1722,25 +1722,25 @@ namespace GALVEFEN.Class_Utilities_Library
                   if (strAerialTimeOut == "NA") strAerialTimeOut = " Aerial/Manual ";
                   switch (iModel)
                   {
-                    case 2:  // R4500N
+                    case (int)tInfo.eRecType.R4500N:
                       iNextTime = 9;
                       break;
-                    case 0:  // R4500S
+                    case (int)tInfo.eRecType.R4500S:
                       iNextTime = 7;
                       break;
-                    case 4:  // R8500S
+                    case (int)tInfo.eRecType.R8500S:
                       iNextTime = 7;
                       break;
-                    case 1:  // R4520C
+                    case (int)tInfo.eRecType.R4520C:
                       iNextTime = 9;
                       break;
-                    case 3:  // R4500C
+                    case (int)tInfo.eRecType.R4500C:
                       iNextTime = 9;
                       break;
-                    case 5:  // R8520C
+                    case (int)tInfo.eRecType.R8520C:
                       iNextTime = 9;
                       break;
-                    case 7:  // R8500C
+                    case (int)tInfo.eRecType.R8500C:
                       iNextTime = 9;
                       break;
                     default:
@@ -1759,7 +1759,7 @@ namespace GALVEFEN.Class_Utilities_Library
                 else
                 {
                   sMiles = "1150";
-                  if (iModel == 0 || iModel == 4)	// R4500S or R8500S
+                  if (iModel == (int)tInfo.eRecType.R4500S || iModel == (int)tInfo.eRecType.R8500S)
                   {
                     switch ((byte)TblRaw.Rows[i][5] / 64)
                     {
@@ -1796,25 +1796,25 @@ namespace GALVEFEN.Class_Utilities_Library
                   strAerialTimeOut = " Stationary ";
                   switch (iModel)
                   {
-                    case 2:  // R4500N
+                    case (int)tInfo.eRecType.R4500N:
                       iNextTime = 9;
                       break;
-                    case 0:  // R4500S
+                    case (int)tInfo.eRecType.R4500S:
                       iNextTime = 7;
                       break;
-                    case 4:  // R8500S
+                    case (int)tInfo.eRecType.R8500S:
                       iNextTime = 7;
                       break;
-                    case 1:  // R4520C
+                    case (int)tInfo.eRecType.R4520C:
                       iNextTime = 9;
                       break;
-                    case 3:  // R4500C
+                    case (int)tInfo.eRecType.R4500C:
                       iNextTime = 9;
                       break;
-                    case 5:  // R8520C
+                    case (int)tInfo.eRecType.R8520C:
                       iNextTime = 9;
                       break;
-                    case 7:  // R8500C
+                    case (int)tInfo.eRecType.R8500C:
                       iNextTime = 9;
                       break;
                     default:
@@ -1829,25 +1829,25 @@ namespace GALVEFEN.Class_Utilities_Library
                 sMiles = "1170";
                 switch (iModel)
                 {
-                  case 2:  // R4500N
+                  case (int)tInfo.eRecType.R4500N:
                     iNextTime = 4;
                     break;
-                  case 0:  // R4500S
+                  case (int)tInfo.eRecType.R4500S:
                     iNextTime = 3;
                     break;
-                  case 4:  // R8500S
+                  case (int)tInfo.eRecType.R8500S:
                     iNextTime = 3;
                     break;
-                  case 1:  // R4520C
+                  case (int)tInfo.eRecType.R4520C:
                     iNextTime = 4;
                     break;
-                  case 3:  // R4500C
+                  case (int)tInfo.eRecType.R4500C:
                     iNextTime = 4;
                     break;
-                  case 5:  // R8520C
+                  case (int)tInfo.eRecType.R8520C:
                     iNextTime = 4;
                     break;
-                  case 7:  // R8500C
+                  case (int)tInfo.eRecType.R8500C:
                     iNextTime = 4;
                     break;
                   default:
@@ -1861,25 +1861,25 @@ namespace GALVEFEN.Class_Utilities_Library
                 iDay = (byte)TblRaw.Rows[i][iNextTime] % 2 * 256 + (byte)TblRaw.Rows[i][iNextTime + 1];
                 switch (iModel)
                 {
-                  case 2:  // R4500N
+                  case (int)tInfo.eRecType.R4500N:
                     iNextTime = 6;
                     break;
-                  case 0:  // R4500S
+                  case (int)tInfo.eRecType.R4500S:
                     iNextTime = 5;
                     break;
-                  case 4:  // R8500S
+                  case (int)tInfo.eRecType.R8500S:
                     iNextTime = 5;
                     break;
-                  case 1:  // R4520C
+                  case (int)tInfo.eRecType.R4520C:
                     iNextTime = 6;
                     break;
-                  case 3:  // R4500C
+                  case (int)tInfo.eRecType.R4500C:
                     iNextTime = 6;
                     break;
-                  case 5:  // R8520C
+                  case (int)tInfo.eRecType.R8520C:
                     iNextTime = 6;
                     break;
-                  case 7:  // R8500C
+                  case (int)tInfo.eRecType.R8500C:
                     iNextTime = 6;
                     break;
                 }
@@ -1889,7 +1889,7 @@ namespace GALVEFEN.Class_Utilities_Library
                 iHour = (byte)TblRaw.Rows[i][iNextTime] % 32;
                 iMin = (byte)TblRaw.Rows[i][iNextTime + 1] % 64;
                 iCode = (byte)TblRaw.Rows[i][iNextTime];
-                if (iModel == 3 || iModel == 7)	// R4500C or R8500C
+                if (iModel == (int)tInfo.eRecType.R4500C || iModel == (int)tInfo.eRecType.R8500C)
                 {
                   // strScanType comes from the most recent parameter block. Coded-with-data
                   // decoding therefore applies only to detections that follow such a block in the
@@ -1934,7 +1934,7 @@ namespace GALVEFEN.Class_Utilities_Library
                 RecTable.Rows[iLineCnt]["Ant"] = strAnt;
                 // DataInd must be filled before the model switch below, which reads it on R4500C
                 // and R8500C to decide NumMort.
-                if (iModel == 3 || iModel == 7)	// R4500C or R8500C
+                if (iModel == (int)tInfo.eRecType.R4500C || iModel == (int)tInfo.eRecType.R8500C)
                 {
                   if (strScanType == "Coded Tx with Data")  //Coded with data
                   {
@@ -1964,25 +1964,25 @@ namespace GALVEFEN.Class_Utilities_Library
                 sMiles = "1180";
                 switch (iModel)
                 {
-                  case 2:  // R4500N
+                  case (int)tInfo.eRecType.R4500N:
                     iNextTime = 3;
                     break;
-                  case 0:  // R4500S
+                  case (int)tInfo.eRecType.R4500S:
                     iNextTime = 2;
                     break;
-                  case 4:  // R8500S
+                  case (int)tInfo.eRecType.R8500S:
                     iNextTime = 2;
                     break;
-                  case 1:  // R4520C
+                  case (int)tInfo.eRecType.R4520C:
                     iNextTime = 3;
                     break;
-                  case 3:  // R4500C
+                  case (int)tInfo.eRecType.R4500C:
                     iNextTime = 3;
                     break;
-                  case 5:  // R8520C
+                  case (int)tInfo.eRecType.R8520C:
                     iNextTime = 3;
                     break;
-                  case 7:  // R8500C
+                  case (int)tInfo.eRecType.R8500C:
                     iNextTime = 3;
                     break;
                   default:
@@ -2017,7 +2017,7 @@ namespace GALVEFEN.Class_Utilities_Library
                 sMiles = "1190";
                 switch (iModel)
                 {
-                  case 2:  // R4500N
+                  case (int)tInfo.eRecType.R4500N:
                     sMiles = "1195";
                     iCode = (byte)TblRaw.Rows[i][8] * 256;
                     iCode += (byte)TblRaw.Rows[i][2];
@@ -2041,7 +2041,7 @@ namespace GALVEFEN.Class_Utilities_Library
                       RecTable.Rows[iLineCnt]["NumDet"] = "1"; 
                     }
                     break;
-                  case 1:  // R4520C
+                  case (int)tInfo.eRecType.R4520C:
                     sMiles = "1200";
                     iCode = (byte)TblRaw.Rows[i][2];
                     if (iLowFreq + 8191 == iFreq)
@@ -2066,7 +2066,7 @@ namespace GALVEFEN.Class_Utilities_Library
                       RecTable.Rows[iLineCnt]["NumDet"] = "1";
                     }
                     break;
-                  case 5:  // R8520C
+                  case (int)tInfo.eRecType.R8520C:
                     sMiles = "1205";
                     iCode = (byte)TblRaw.Rows[i][2];
                     if (iLowFreq + 8191 == iFreq)
@@ -2091,7 +2091,7 @@ namespace GALVEFEN.Class_Utilities_Library
                       RecTable.Rows[iLineCnt]["NumDet"] = "1";
                     }
                     break;
-                  case 3:  // R4500C
+                  case (int)tInfo.eRecType.R4500C:
                     sMiles = "1210";
                     iCode = (byte)TblRaw.Rows[i][2] % 128;
                     if (iLowFreq + 8191 == iFreq)
@@ -2150,7 +2150,7 @@ namespace GALVEFEN.Class_Utilities_Library
                       RecTable.Rows[iLineCnt]["NumDet"] = "1";
                     }
                     break;
-                  case 7:  // R8500C
+                  case (int)tInfo.eRecType.R8500C:
                     sMiles = "1215";
                     iCode = (byte)TblRaw.Rows[i][2] % 128;
                     if (iLowFreq + 8191 == iFreq)
@@ -2180,7 +2180,7 @@ namespace GALVEFEN.Class_Utilities_Library
                       RecTable.Rows[iLineCnt]["NumDet"] = "1";
                     }
                     break;
-                  case 0:   // R4500S
+                  case (int)tInfo.eRecType.R4500S:
                     sMiles = "1220";
                     // The top two bits of byte 6 select the data kind, with 3 mapping to
                     // NoDataType. For variable pulse rate, the top two bits of byte 7 select the
@@ -2220,7 +2220,7 @@ namespace GALVEFEN.Class_Utilities_Library
                     // so the CnvData column is kept.
                     fCnvData = PutStdDataTypeInTbl(iLineCnt, thisDataType, i, VarType, fCnvData);
                     break;
-                  case 4:   // R8500S
+                  case (int)tInfo.eRecType.R8500S:
                     sMiles = "1225";
                     switch ((byte)TblRaw.Rows[i][6] / 64)
                     {
@@ -2305,7 +2305,7 @@ namespace GALVEFEN.Class_Utilities_Library
                     MyRow["Block_Type"] = null;
                     MyRow["Scan_Type"] = null;
                     MyRow["TimeOut"] = null;
-                    if (iModel != 0 && iModel != 4)
+                    if (iModel != (int)tInfo.eRecType.R4500S && iModel != (int)tInfo.eRecType.R8500S)
                     {
                       MyRow["Aerial_TimeOut"] = null;
                     }
@@ -2333,7 +2333,7 @@ namespace GALVEFEN.Class_Utilities_Library
                     // Two-byte values are halved as decimals, so odd values keep a half: bytes 1
                     // and 45 give 301 / 2 = 150.5.
                     dTmp0 = dTmp0 / 2;
-                    if (iModel == 0 || iModel == 4)	// R4500S or R8500S
+                    if (iModel == (int)tInfo.eRecType.R4500S || iModel == (int)tInfo.eRecType.R8500S)
                     {
                       saAvgPR = "N/A";
                     }
@@ -2418,7 +2418,7 @@ namespace GALVEFEN.Class_Utilities_Library
                         // row skip classification and be read as the second block below.
                         fBlockParameter = true;
                       }
-                  if (iModel == 0 || iModel == 4)	// R4500S or R8500S
+                  if (iModel == (int)tInfo.eRecType.R4500S || iModel == (int)tInfo.eRecType.R8500S)
                   {
                     // The low nibble of byte 0 selects the scan type: 1 is variable pulse rate, 2
                     // is pulses per unit time, and anything else is pattern matching.
@@ -2483,7 +2483,7 @@ namespace GALVEFEN.Class_Utilities_Library
                     // it.
                     if (((byte)TblRaw.Rows[i][10] & 0x04) > 0)  //Coded with data
                     {
-                      if (iModel == 3 || iModel == 7)
+                      if (iModel == (int)tInfo.eRecType.R4500C || iModel == (int)tInfo.eRecType.R8500C)
                       {
                         strScanType = "Coded Tx with Data";
                       }
@@ -2555,7 +2555,7 @@ namespace GALVEFEN.Class_Utilities_Library
                     strExtData = " No";
                   if (((byte)TblRaw.Rows[i][10] & 0x02) > 0)
                     strExtData = " Yes";
-                  if (iModel == 3 || iModel == 7)	// R4500C or R8500C
+                  if (iModel == (int)tInfo.eRecType.R4500C || iModel == (int)tInfo.eRecType.R8500C)
                   {
                     if (((byte)TblRaw.Rows[i][10] & 0x04) > 0)  //Coded with data
                     {
@@ -2573,7 +2573,7 @@ namespace GALVEFEN.Class_Utilities_Library
                 TblRecPrms.Rows[iPrmNum]["Scan_Type"] = strScanType;
                 TblRecPrms.Rows[iPrmNum]["TimeOut"] = strTimeOut;
                 TblRecPrms.Rows[iPrmNum]["Scan"] = strScan;
-                if (iModel != 0 && iModel != 4)
+                if (iModel != (int)tInfo.eRecType.R4500S && iModel != (int)tInfo.eRecType.R8500S)
                 {
                   // This column receives saAvgPR: the halved bytes 2-3 of an aerial block, or NA.
                   TblRecPrms.Rows[iPrmNum]["Aerial_TimeOut"] = saAvgPR;
@@ -2598,25 +2598,25 @@ namespace GALVEFEN.Class_Utilities_Library
               // others.
               switch (iModel)
               {
-                case 2:  // R4500N
+                case (int)tInfo.eRecType.R4500N:
                   iNextTime = 0;
                   break;
-                case 0:  // R4500S
+                case (int)tInfo.eRecType.R4500S:
                   iNextTime = 3;
                   break;
-                case 4:  // R8500S
+                case (int)tInfo.eRecType.R8500S:
                   iNextTime = 3;
                   break;
-                case 1:  // R4520C
+                case (int)tInfo.eRecType.R4520C:
                   iNextTime = 0;
                   break;
-                case 3:  // R4500C
+                case (int)tInfo.eRecType.R4500C:
                   iNextTime = 0;
                   break;
-                case 5:  // R8520C
+                case (int)tInfo.eRecType.R8520C:
                   iNextTime = 0;
                   break;
-                case 7:  // R8500C
+                case (int)tInfo.eRecType.R8500C:
                   iNextTime = 0;
                   break;
                 default:
@@ -2710,25 +2710,25 @@ namespace GALVEFEN.Class_Utilities_Library
               fGPSOn = true;
               switch (iModel)
               {
-                case 2:  // R4500N
+                case (int)tInfo.eRecType.R4500N:
                   iNextTime = 8;
                   break;
-                case 0:  // R4500S
+                case (int)tInfo.eRecType.R4500S:
                   iNextTime = 1;
                   break;
-                case 4:  // R8500S
+                case (int)tInfo.eRecType.R8500S:
                   iNextTime = 1;
                   break;
-                case 1:  // R4520C
+                case (int)tInfo.eRecType.R4520C:
                   iNextTime = 8;
                   break;
-                case 3:  // R4500C
+                case (int)tInfo.eRecType.R4500C:
                   iNextTime = 8;
                   break;
-                case 5:  // R8520C
+                case (int)tInfo.eRecType.R8520C:
                   iNextTime = 8;
                   break;
-                case 7:  // R8500C
+                case (int)tInfo.eRecType.R8500C:
                   iNextTime = 8;
                   break;
                 default:
@@ -2757,7 +2757,7 @@ namespace GALVEFEN.Class_Utilities_Library
         {
           RecTable.Columns.Remove(col01);
         }
-        if (iModel == 0 || iModel == 4)	// R4500S or R8500S
+        if (iModel == (int)tInfo.eRecType.R4500S || iModel == (int)tInfo.eRecType.R8500S)
         {
           if (fCnvData == false)
           {
@@ -2818,25 +2818,25 @@ namespace GALVEFEN.Class_Utilities_Library
         sMiles = "1770";
         switch (iModel)
         {
-          case 2:  // R4500N
+          case (int)tInfo.eRecType.R4500N:
             stylesheetfn = fNames[0] + "Rec4500NData_h.xml";
             break;
-          case 0:  // R4500S
+          case (int)tInfo.eRecType.R4500S:
             stylesheetfn = fNames[0] + "Rec4500SData_h.xml";
             break;
-          case 1:  // R4520C
+          case (int)tInfo.eRecType.R4520C:
             stylesheetfn = fNames[0] + "Rec4520CData_h.xml";
             break;
-          case 3:  // R4500C
+          case (int)tInfo.eRecType.R4500C:
             stylesheetfn = fNames[0] + "Rec4500CData_h.xml";
             break;
-         case 4:  // R8500S
+         case (int)tInfo.eRecType.R8500S:
             stylesheetfn = fNames[0] + "Rec8500SData_h.xml";
             break;
-          case 5:  // R8520C
+          case (int)tInfo.eRecType.R8520C:
             stylesheetfn = fNames[0] + "Rec8520CData_h.xml";
             break;
-          case 7:  // R8500C
+          case (int)tInfo.eRecType.R8500C:
             stylesheetfn = fNames[0] + "Rec8500CData_h.xml";
             break;
         }
@@ -2860,25 +2860,25 @@ namespace GALVEFEN.Class_Utilities_Library
         sMiles = "1850";
         switch (iModel)
         {
-          case 2:  // R4500N
+          case (int)tInfo.eRecType.R4500N:
             xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
-          case 0:  // R4500S
+          case (int)tInfo.eRecType.R4500S:
             xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
-          case 1:  // R4520C
+          case (int)tInfo.eRecType.R4520C:
             xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
-          case 3:  // R4500C
+          case (int)tInfo.eRecType.R4500C:
             xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
-         case 4:  // R8500S
+         case (int)tInfo.eRecType.R8500S:
             xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
-          case 5:  // R8520C
+          case (int)tInfo.eRecType.R8520C:
             xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
-          case 7:  // R8500C
+          case (int)tInfo.eRecType.R8500C:
             xWriter.WriteProcessingInstruction("xml-stylesheet", "type='text/xsl' href='" + Path.GetFileName(strFnMinusExt) + "'");
             break;
         }

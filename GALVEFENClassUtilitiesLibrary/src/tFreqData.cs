@@ -799,25 +799,25 @@ namespace GALVEFEN.Class_Utilities_Library
                 // The worksheet name follows the model index from Info.GetModel.
                 switch (mdl)
                 {
-                    case 2:
+                    case (int)tInfo.eRecType.R4500N:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R4500N_Freq_Table_List\">");
                         break;
-                    case 0:
+                    case (int)tInfo.eRecType.R4500S:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R4500S_Freq_Table_List\">");
                         break;
-                    case 1:
+                    case (int)tInfo.eRecType.R4520C:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R4520C_Freq_Table_List\">");
                         break;
-                    case 3:
+                    case (int)tInfo.eRecType.R4500C:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R4500C_Freq_Table_List\">");
                         break;
-                    case 4:
+                    case (int)tInfo.eRecType.R8500S:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R8500S_Freq_Table_List\">");
                         break;
-                    case 5:
+                    case (int)tInfo.eRecType.R8520C:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R8520C_Freq_Table_List\">");
                         break;
-                    case 7:
+                    case (int)tInfo.eRecType.R8500C:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R8500C_Freq_Table_List\">");
                         break;
                     default:
@@ -1037,10 +1037,10 @@ namespace GALVEFEN.Class_Utilities_Library
                 // The worksheet name follows the model index from Info.GetModel.
                 switch (mdl)
                 {
-                    case 0:
+                    case (int)tInfo.eRecType.R4500S:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R4500S_Freq_Table_List\">");
                         break;
-                    case 4:
+                    case (int)tInfo.eRecType.R8500S:
                         writer1.WriteLine(" <Worksheet ss:Name=\"R8500S_Freq_Table_List\">");
                         break;
                     default:

@@ -2050,12 +2050,12 @@ namespace GALVEFEN.Class_Utilities_Library
 			iDefAerTimeOutHalfSecs = (int)Convert.ToDecimal(ConfigRec.strAerTimeOut);
 			MsgReply.bBuf[31] = (byte) (iDefAerTimeOutHalfSecs / 256);
 			MsgReply.bBuf[32] = (byte) (iDefAerTimeOutHalfSecs % 256);
-            // Models 0 and 4 replace the aerial timeout in bytes 31..32 with the packed flag byte
+            // The R4500S and R8500S replace the aerial timeout in bytes 31..32 with the packed flag byte
             // and the PR count; other models keep the timeout there.
             switch (ConfigRec.iModel)
             {
-                case (0):
-                case (4):
+                case (int)tInfo.eRecType.R4500S:
+                case (int)tInfo.eRecType.R8500S:
 					bByte1 = 0;
                     // The data type uses the high nibble: 16 temperature, 48 altitude, 32 depth,
                     // and 64 period when none of the others is chosen. Example: depth, periodic
@@ -2075,17 +2075,17 @@ namespace GALVEFEN.Class_Utilities_Library
 					MsgReply.bBuf[32] = (byte) (iDefAerTimeOutHalfSecs % 256);
                     break;
             }
-			// Model 2 sends the NMFS period in bytes 33..34. Models 3 and 7 send the coded flag (1
+			// The R4500N sends the NMFS period in bytes 33..34. The R4500C and R8500C send the coded flag (1
 			// unless the variable-period transmitter is chosen) and PR2. All others send PR1 and
 			// PR2.
 			switch (ConfigRec.iModel)
             {
-                case (2):
+                case (int)tInfo.eRecType.R4500N:
                     MsgReply.bBuf[33] = (byte)(iNmfsPeriod / 256);
                     MsgReply.bBuf[34] = (byte)(iNmfsPeriod % 256);
                     break;
-                case (3):
-                case (7):
+                case (int)tInfo.eRecType.R4500C:
+                case (int)tInfo.eRecType.R8500C:
                     if (ConfigRec.strVarPrdTx == "No") bByte1 = 1;
                     else bByte1 = 0;
                     MsgReply.bBuf[33] = (byte)bByte1;

@@ -131,8 +131,8 @@ namespace GALVEFEN.PCForms_R4500
             Rec = frData.Rec;
 
             iModel = Rec.ConfigRec.iModel;
-            // Models 1, 2 and 5 do not show the transmitter type.
-            if (iModel == 2 || iModel == 1 || iModel == 5)
+            // The R4500N, R4520C and R8520C do not show the transmitter type.
+            if (iModel == (int)tInfo.eRecType.R4500N || iModel == (int)tInfo.eRecType.R4520C || iModel == (int)tInfo.eRecType.R8520C)
             {
                 lblTxType.Visible = false;
             }

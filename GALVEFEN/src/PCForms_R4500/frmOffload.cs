@@ -506,43 +506,43 @@ namespace GALVEFEN.PCForms_R4500
                         sFileExtOut = sNameStrs[0] + "Rec4500NData_h.xml\"";
                         switch (iModel)
                         {
-							case 2:
+							case (int)tInfo.eRecType.R4500N:
 							{
 								sFileExtOut = sNameStrs[0] + "Rec4500NData_h.xml\"";
 								break;
 							}
 
-							case 0:
+							case (int)tInfo.eRecType.R4500S:
 							{
 								sFileExtOut = sNameStrs[0] + "Rec4500SData_h.xml\"";
 								break;
 							}
 
-							case 1:
+							case (int)tInfo.eRecType.R4520C:
 							{
 								sFileExtOut = sNameStrs[0] + "Rec4520CData_h.xml\"";
 								break;
 							}
 
-							case 3:
+							case (int)tInfo.eRecType.R4500C:
 							{
 								sFileExtOut = sNameStrs[0] + "Rec4500CData_h.xml\"";
 								break;
 							}
 
-							case 7:
+							case (int)tInfo.eRecType.R8500C:
 							{
 								sFileExtOut = sNameStrs[0] + "Rec8500CData_h.xml\"";
 								break;
 							}
 
-							case 4:
+							case (int)tInfo.eRecType.R8500S:
 							{
 								sFileExtOut = sNameStrs[0] + "Rec8500SData_h.xml\"";
 								break;
 							}
 
-							case 5:
+							case (int)tInfo.eRecType.R8520C:
 							{
 								sFileExtOut = sNameStrs[0] + "Rec8520CData_h.xml\"";
 								break;
