@@ -301,10 +301,10 @@ namespace GALVEFEN.Class_Utilities_Library
     {
       double dLat = iLatMinutes;
       dLat *= 10000;
-      dLat += (double)iLatFracMin;
+      dLat += iLatFracMin;
       dLat /= 10000;
       dLat /= 60;
-      dLat += (double)iLatDegrees;
+      dLat += iLatDegrees;
       dLat = Math.Round(dLat, 8);
       return dLat.ToString( "F8" );
     }
@@ -316,10 +316,10 @@ namespace GALVEFEN.Class_Utilities_Library
     {
       double dLongt = iLongMinutes;
       dLongt *= 10000;
-      dLongt += (double)iLongFracMin;
+      dLongt += iLongFracMin;
       dLongt /= 10000;
       dLongt /= 60;
-      dLongt += (double)iLongDegrees;
+      dLongt += iLongDegrees;
       dLongt = Math.Round(dLongt, 8);
       return dLongt.ToString("F8");
     }

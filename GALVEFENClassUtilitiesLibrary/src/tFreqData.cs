@@ -314,62 +314,62 @@ namespace GALVEFEN.Class_Utilities_Library
                     // iStartCell ends up one past the Cell_Id of the last TableN label in TblData
                     // order. The readers then skip every heading cell and begin with the first
                     // data cell.
-                    iStartCell = (int)i + 1;
+                    iStartCell = i + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table2" || (string)TblData.Rows[ixx]["Data_Text"] == "table2")
                 {
                     j = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)j + 1;
+                    iStartCell = j + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table3" || (string)TblData.Rows[ixx]["Data_Text"] == "table3")
                 {
                     k = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)k + 1;
+                    iStartCell = k + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table4" || (string)TblData.Rows[ixx]["Data_Text"] == "table4")
                 {
                     l = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)l + 1;
+                    iStartCell = l + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table5" || (string)TblData.Rows[ixx]["Data_Text"] == "table5")
                 {
                     m = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)m + 1;
+                    iStartCell = m + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table6" || (string)TblData.Rows[ixx]["Data_Text"] == "table6")
                 {
                     n = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)n + 1;
+                    iStartCell = n + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table7" || (string)TblData.Rows[ixx]["Data_Text"] == "table7")
                 {
                     o = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)o + 1;
+                    iStartCell = o + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table8" || (string)TblData.Rows[ixx]["Data_Text"] == "table8")
                 {
                     p = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)p + 1;
+                    iStartCell = p + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table9" || (string)TblData.Rows[ixx]["Data_Text"] == "table9")
                 {
                     q = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)q + 1;
+                    iStartCell = q + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table10" || (string)TblData.Rows[ixx]["Data_Text"] == "table10")
                 {
                     R = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)R + 1;
+                    iStartCell = R + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table11" || (string)TblData.Rows[ixx]["Data_Text"] == "table11")
                 {
                     s = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)s + 1;
+                    iStartCell = s + 1;
                 }
                 if ((string)TblData.Rows[ixx]["Data_Text"] == "Table12" || (string)TblData.Rows[ixx]["Data_Text"] == "table12")
                 {
                     t = (int)TblData.Rows[ixx]["Cell_Id"];
-                    iStartCell = (int)t + 1;
+                    iStartCell = t + 1;
                 }
                 ++ixx;
             }

@@ -266,8 +266,7 @@ namespace GALVEFEN.PCForms_R4500
 
         private void tmrOffloadScreenUpdate_Tick(object sender, EventArgs e)
         {
-            string sNumBlksRec = Convert.ToString(this.Rec.iNumBlksReceived);
-            this.lblNumBlksRec.Text = "Total Blocks Received: " + sNumBlksRec;
+            this.lblNumBlksRec.Text = "Total Blocks Received: " + Convert.ToString(this.Rec.iNumBlksReceived);
             this.ProgressBarOffloadData.Value = this.Rec.iNumBlksReceived;
             this.ProgressBarOffloadData.PerformStep();
             if (this.Rec.Error == tRecComm.eErrorType.BadLowFreqRetrieval)
@@ -400,12 +399,12 @@ namespace GALVEFEN.PCForms_R4500
                 tR4500Info oModelInfo = new tR4500Info(this.Rec.sModel);
                 new System.Security.Permissions.RegistryPermission(System.Security.Permissions.RegistryPermissionAccess.Read | System.Security.Permissions.RegistryPermissionAccess.Write, "HKEY_CURRENT_USER\\Software\\0");
                 RegistryKey rkComp = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software", true).CreateSubKey("Advanced Telemetry Systems, Inc").CreateSubKey("GALVEFENWinRec_4500_12");
-                RegistryKey rkCompR4500Test = rkComp.CreateSubKey("Settings");
+                RegistryKey rkSettings = rkComp.CreateSubKey("Settings");
                 try
                 {
                     // A missing DataFolder value reads as null and falls back to the default data
                     // folder.
-                    sSaveDir = (string)rkCompR4500Test.GetValue("DataFolder");
+                    sSaveDir = (string)rkSettings.GetValue("DataFolder");
                     if (sSaveDir == null)
                         sSaveDir = cstrSaveDir;
                 }
@@ -415,15 +414,15 @@ namespace GALVEFEN.PCForms_R4500
                 }
                 try
                 {
-                    strEditorName = (string)rkCompR4500Test.GetValue("EditorName");
-                    strEditorArguments = (string)rkCompR4500Test.GetValue("EditorArguments", "%f");
+                    strEditorName = (string)rkSettings.GetValue("EditorName");
+                    strEditorArguments = (string)rkSettings.GetValue("EditorArguments", "%f");
                 }
                 catch (Exception)
                 {
                     strEditorName = "iexplore";
                     strEditorArguments = "%f";
                 }
-                rkCompR4500Test.Close();
+                rkSettings.Close();
                 var SaveFileDlg = new SaveFileDialog();
                 // The name has the form M_dd_yyyy_ plus the hour without a leading zero plus
                 // mm_ss. Hour 9 gives "_9_", not "_09_".
@@ -556,14 +555,14 @@ namespace GALVEFEN.PCForms_R4500
                     sDiag = "0910";
                     // "%f" in the editor arguments marks where the quoted file path goes.
                     strEditorArguments = strEditorArguments.Replace("%f", sFileExtOut);
-                    var segProc = new Process();
+                    var procEditor = new Process();
                     sDiag = "0920";
                     try
                     {
-                        segProc.EnableRaisingEvents = false;
-                        segProc.StartInfo.FileName = strEditorName;
-                        segProc.StartInfo.Arguments = strEditorArguments;
-                        segProc.Start();
+                        procEditor.EnableRaisingEvents = false;
+                        procEditor.StartInfo.FileName = strEditorName;
+                        procEditor.StartInfo.Arguments = strEditorArguments;
+                        procEditor.Start();
                         sDiag = "0930";
                     }
                     catch (Exception)
@@ -572,15 +571,14 @@ namespace GALVEFEN.PCForms_R4500
                     }
                 }
                 new System.Security.Permissions.RegistryPermission(System.Security.Permissions.RegistryPermissionAccess.Read | System.Security.Permissions.RegistryPermissionAccess.Write, "HKEY_CURRENT_USER\\Software\\0");
-                rkCompR4500Test = rkComp.CreateSubKey("Settings");
-                rkCompR4500Test.SetValue("DataFolder", sSaveDir);
-                rkCompR4500Test.Close();
+                rkSettings = rkComp.CreateSubKey("Settings");
+                rkSettings.SetValue("DataFolder", sSaveDir);
+                rkSettings.Close();
                 rkComp.Close();
                 SaveFileDlg.Dispose();
             }
-            catch (Exception exception1)
+            catch (Exception e)
             {
-                Exception e = exception1;
                 MessageBox.Show("Error 87: " + e.ToString() + " Diag:" + sDiag, "GALVEFENWinRec Status Box");
             }
         }

@@ -109,9 +109,8 @@ namespace GALVEFEN.PCForms_R4500
 				} // end of if-else block...
 			} // end of try block...
 
-			catch (Exception pEx)
+			catch (Exception)
 			{
-				string strErr = pEx.Message;
 				// Any read failure flips the speed between 9600 and 57600 and blanks all lines, so
 				// text read at the old speed is not shown.
 				if (iBaudRate == 9600)

@@ -138,14 +138,11 @@ namespace GALVEFEN.PCForms_R4500
 		private void tmrSendFirmwareScreenUpdate_Tick(object sender, System.EventArgs e)
 		{
 			// Runs on the UI thread and reads counters written by the sending thread.
-			string sTempValueStr = Convert.ToString(Rec.iNumBlksSent);
-			this.lblNumPktsSent.Text = sTempValueStr;
+			this.lblNumPktsSent.Text = Convert.ToString(Rec.iNumBlksSent);
             this.UploadProgressBar.Value = Rec.iNumBlksSent;			
 			this.UploadProgressBar.PerformStep();
             this.Refresh();
-			uint uiErrorValue = (uint)Rec.Error;
-			tRecComm.eMsgStatus thisStatus = Rec.MsgStatus;
-			switch (thisStatus)
+			switch (Rec.MsgStatus)
 			{
 				case tRecComm.eMsgStatus.DspUpdateComplete:
 					// Stopped before the message box, whose message loop would otherwise keep
