@@ -148,16 +148,15 @@ namespace GALVEFEN.Class_Utilities_Library
 
                 // In a DateTime format string, "MM" is the month and "mm" is minutes; swapping
                 // their case gives wrong output without any error.
-                outStr = tempDT.ToString(string.Format("MM/dd/yy"));
+                outStr = tempDT.ToString("MM/dd/yy");
 
                 //Add in hour and minutes of the time seperately
                 outStr = outStr + " " + Convert.ToString(_Hr) + ":";
-                outStr += tempDT.ToString(string.Format("mm"));
+                outStr += tempDT.ToString("mm");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // The message is built but not passed on; the caller sees only the "???" result.
-                string errMsg = "Err S9:" + ex.ToString();
+                // The caller sees only the "???" result.
             }
             return outStr;
         }
