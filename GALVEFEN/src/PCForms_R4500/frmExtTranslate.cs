@@ -44,7 +44,7 @@ namespace GALVEFEN.PCForms_R4500
     {
       // sDiag holds the last step reached and is shown in the error boxes.
       string sDiag = "900";
-      string sDiagVersion =
+      string sVersion =
         System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
       string sModel = Rec.ConfigRec.Info.sModel;
       try
@@ -57,7 +57,7 @@ namespace GALVEFEN.PCForms_R4500
         {
           sDiag = "0810";
           DataTable ExtDataTab = ReadExtDataFile(XlateFileDlg.FileName);
-          tFileSave FS = new tFileSave(ExtDataTab, tFileSave.eSource.PC, true, sModel, sDiagVersion);
+          tFileSave FS = new tFileSave(ExtDataTab, tFileSave.eSource.PC, true, sModel, sVersion);
           string sFilenameXlt = Path.ChangeExtension(XlateFileDlg.FileName, null) + "_recover.csv";
           sDiag = "0820";
           lblStatusLbl.Visible = true;

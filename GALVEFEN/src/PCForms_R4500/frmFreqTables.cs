@@ -80,7 +80,7 @@ namespace GALVEFEN.PCForms_R4500
         public tFreqData frData;
         public tRecComm Rec;
 
-        private MouseEventArgs meaE = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+        private MouseEventArgs meaLastMouseUp = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
 
         private IContainer components;
         private Label lblLowFreq;
@@ -195,13 +195,13 @@ namespace GALVEFEN.PCForms_R4500
             ContextMenu_Load();
             if (SelectedTable == eTable.TableA)
             {
-                // meaE holds the last mouse-up position. Before any click it is (0, 0), so the
-                // menu opens at the grid's top-left corner.
-                mnuContext.Show(dgvFreqs_A, new Point(meaE.X, meaE.Y));
+                // Before any click the last mouse-up position is (0, 0), so the menu opens at the
+                // grid's top-left corner.
+                mnuContext.Show(dgvFreqs_A, new Point(meaLastMouseUp.X, meaLastMouseUp.Y));
             }
             else
             {
-                mnuContext.Show(dgvFreqs_B, new Point(meaE.X, meaE.Y));
+                mnuContext.Show(dgvFreqs_B, new Point(meaLastMouseUp.X, meaLastMouseUp.Y));
             }
         } //end btnEdit_Click
 
@@ -635,7 +635,7 @@ namespace GALVEFEN.PCForms_R4500
 
         private void dgvFreqs_A_MouseUp(object sender, MouseEventArgs e)
         {
-            meaE = e;
+            meaLastMouseUp = e;
             DeselectExtraColumns(sender);
             SelectedTable = eTable.TableA;
             if (e.Button == MouseButtons.Right && fEdit)
@@ -647,7 +647,7 @@ namespace GALVEFEN.PCForms_R4500
 
         private void dgvFreqs_B_MouseUp(object sender, MouseEventArgs e)
         {
-            meaE = e;
+            meaLastMouseUp = e;
             DeselectExtraColumns(sender);
             SelectedTable = eTable.TableB;
             if (e.Button == MouseButtons.Right && fEdit)
@@ -1020,13 +1020,13 @@ namespace GALVEFEN.PCForms_R4500
 
             // First find the first selected column.
             iRow = 0;
-            int fst = 0;
-            // If nothing in the column is selected, fst stays 0 and row 0 is the one removed.
+            int iFirstSelected = 0;
+            // If nothing in the column is selected, iFirstSelected stays 0 and row 0 is the one removed.
             while (iRow < frData.iNumFreq)
             {
                 if (dGVFreqs.Rows[iRow].Cells[iCol].Selected)
                 {
-                    fst = iRow;
+                    iFirstSelected = iRow;
                     iRow = frData.iNumFreq;
                 }
                 else
@@ -1038,9 +1038,9 @@ namespace GALVEFEN.PCForms_R4500
 
             if (frData.TxType == tFreqData.eTxType.Variable)
             {
-                if (fst % 4 == 0)
+                if (iFirstSelected % 4 == 0)
                 {
-                    iRow = fst;
+                    iRow = iFirstSelected;
                     while (iRow < frData.iNumVarRows)
                     {
                         string strB;
@@ -1072,7 +1072,7 @@ namespace GALVEFEN.PCForms_R4500
             }
             else
             {
-                iRow = fst;
+                iRow = iFirstSelected;
                 while (iRow < frData.iNumFreq)
                 {
                     // Row 49 is the last index when iNumFreq is 50. From there on the row is

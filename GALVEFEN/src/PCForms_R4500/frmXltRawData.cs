@@ -40,7 +40,7 @@ namespace GALVEFEN.PCForms_R4500
     {
       // sDiag holds the last step reached and is shown in the error boxes.
       string sDiag = "900";
-      string sDiagVersion = 
+      string sVersion = 
         System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
       //
       tR4500Info R4500= new tR4500Info(sModel);
@@ -102,7 +102,7 @@ namespace GALVEFEN.PCForms_R4500
             myStream.Close();
             this.Refresh();
             //
-            FS = new tFileSave(RawDataTab, tFileSave.eSource.PC, false, sModel, sDiagVersion);
+            FS = new tFileSave(RawDataTab, tFileSave.eSource.PC, false, sModel, sVersion);
             string sFilenameXlt;
             sFilenameXlt = xmlfile;
             sDiag = "0820";
