@@ -423,16 +423,16 @@ namespace GALVEFEN.Class_Utilities_Library
     {
       try
       {
-        string compressedfilename = filename.Replace("zxd", "xml");
+        string decompressedfilename = filename.Replace("zxd", "xml");
         FileStream sourceFile = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-        FileStream destinationFile = File.Create(compressedfilename);
-        DeflateStream compressionStream = new DeflateStream(sourceFile,
+        FileStream destinationFile = File.Create(decompressedfilename);
+        DeflateStream decompressionStream = new DeflateStream(sourceFile,
             CompressionMode.Decompress);
-        int theByte = compressionStream.ReadByte();
+        int theByte = decompressionStream.ReadByte();
         while (theByte != -1)
         {
           destinationFile.WriteByte((byte)theByte);
-          theByte = compressionStream.ReadByte();
+          theByte = decompressionStream.ReadByte();
         }
         sourceFile.Close();
         destinationFile.Close();
@@ -1331,7 +1331,7 @@ namespace GALVEFEN.Class_Utilities_Library
       strStatus = "Building Tables ";
 
       JulianDate jdDate;
-      string[] fNames = strOutputfile.Split('.');
+      string[] sNameStrs = strOutputfile.Split('.');
       // iModel is refreshed from Info here, so every switch below sees the model whichever
       // constructor was used.
       iModel = Info.GetModel();
@@ -2790,11 +2790,11 @@ namespace GALVEFEN.Class_Utilities_Library
 
         iFileLineTot = iLineCnt;
         sMiles = "1720";
-        // fNames[1] is the text after the first dot. "run.xml" gives "xml", but "C:\a.b\run.xml"
+        // sNameStrs[1] is the text after the first dot. "run.xml" gives "xml", but "C:\a.b\run.xml"
         // gives "b\run". Unmatched extensions write no data file here, though the viewer files
         // below are still written. "xlsx" only keeps the DataSet in the dsOut field for the
         // caller.
-        switch (fNames[1])
+        switch (sNameStrs[1])
         {
           case "xml":
             sMiles = "1730";
@@ -2813,31 +2813,31 @@ namespace GALVEFEN.Class_Utilities_Library
             break;
         }
         sMiles = "1760";
-        fNames = strOutputfile.Split('.');
-        string stylesheetfn = fNames[0] + "Rec4500NData_h.xml";
+        sNameStrs = strOutputfile.Split('.');
+        string stylesheetfn = sNameStrs[0] + "Rec4500NData_h.xml";
         sMiles = "1770";
         switch (iModel)
         {
           case (int)tInfo.eRecType.R4500N:
-            stylesheetfn = fNames[0] + "Rec4500NData_h.xml";
+            stylesheetfn = sNameStrs[0] + "Rec4500NData_h.xml";
             break;
           case (int)tInfo.eRecType.R4500S:
-            stylesheetfn = fNames[0] + "Rec4500SData_h.xml";
+            stylesheetfn = sNameStrs[0] + "Rec4500SData_h.xml";
             break;
           case (int)tInfo.eRecType.R4520C:
-            stylesheetfn = fNames[0] + "Rec4520CData_h.xml";
+            stylesheetfn = sNameStrs[0] + "Rec4520CData_h.xml";
             break;
           case (int)tInfo.eRecType.R4500C:
-            stylesheetfn = fNames[0] + "Rec4500CData_h.xml";
+            stylesheetfn = sNameStrs[0] + "Rec4500CData_h.xml";
             break;
          case (int)tInfo.eRecType.R8500S:
-            stylesheetfn = fNames[0] + "Rec8500SData_h.xml";
+            stylesheetfn = sNameStrs[0] + "Rec8500SData_h.xml";
             break;
           case (int)tInfo.eRecType.R8520C:
-            stylesheetfn = fNames[0] + "Rec8520CData_h.xml";
+            stylesheetfn = sNameStrs[0] + "Rec8520CData_h.xml";
             break;
           case (int)tInfo.eRecType.R8500C:
-            stylesheetfn = fNames[0] + "Rec8500CData_h.xml";
+            stylesheetfn = sNameStrs[0] + "Rec8500CData_h.xml";
             break;
         }
         // Base "run" with R4500N gives "runRec4500NViewData_h.xml" for the styled copy and
