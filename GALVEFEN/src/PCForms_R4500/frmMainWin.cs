@@ -588,7 +588,7 @@ namespace GALVEFEN.PCForms_R4500
                 }
                 else
                 {
-                    // A disconnected link always returns MsgStatus to eReady, which the connect
+                    // A disconnected link always returns MsgStatus to Idle, which the connect
                     // attempt below requires.
                     Rec.MsgStatus = tRecComm.eMsgStatus.Idle;         // enable auto connect
                     
@@ -621,7 +621,7 @@ namespace GALVEFEN.PCForms_R4500
 
                 // iTickCnt is reset after every attempt, so the gap between attempts is
                 // iAutoConnectTime ticks of 300 ms. For example, 19 ticks is about 5.7 s. An
-                // attempt needs MsgStatus eReady, automatic connect on, and no current connection.
+                // attempt needs MsgStatus Idle, automatic connect on, and no current connection.
                 if (Rec.MsgStatus == tRecComm.eMsgStatus.Idle && mnuAutomaticConnect.Checked && !Rec.fConnected && iTickCnt >= iAutoConnectTime)
                 {
                     Rec.strErrTxt = "";
