@@ -150,10 +150,8 @@ namespace GALVEFEN.PCForms_R4500
                     LoadVariableFreqTbl();
                 }
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                _ = err.Message;
-
                 Close();
             }
 
@@ -337,10 +335,8 @@ namespace GALVEFEN.PCForms_R4500
                     LoadFixedFreqTbl();
                 }
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                _ = err.Message;
-
                 Close();
             }
 
@@ -1281,9 +1277,8 @@ namespace GALVEFEN.PCForms_R4500
                 dgvFreqs_A.Refresh();
                 dgvFreqs_B.Refresh();
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                _ = err.Message;
             }
         } //end LoadFixedFreqTbl
 
@@ -1447,8 +1442,8 @@ namespace GALVEFEN.PCForms_R4500
                 // conversion.
                 if (strValue.Contains("."))
                 {
-                    _ = MessageBox.Show(@"Error FrmFreqTables 100: Entered Frequency" +
-                                        @" has illegal '.' character entered.", @"GALVEFEN WinRec Status Box");
+                    MessageBox.Show(@"Error FrmFreqTables 100: Entered Frequency" +
+                                    @" has illegal '.' character entered.", @"GALVEFEN WinRec Status Box");
                     dGVFreqs.CurrentCell.Value = "";
                     Refresh();
                     return;
@@ -1463,8 +1458,8 @@ namespace GALVEFEN.PCForms_R4500
                 {
                     if (iValue < iLowFreq || iValue > iLowFreq + iFreqRange)
                     {
-                        _ = MessageBox.Show(@"Error FrmFreqTables 200: Entered Frequency " +
-                                            @"out of Range", @"GALVEFEN WinRec Status Box");
+                        MessageBox.Show(@"Error FrmFreqTables 200: Entered Frequency " +
+                                        @"out of Range", @"GALVEFEN WinRec Status Box");
                         dGVFreqs.CurrentCell.Value = "";
                         Refresh();
                     }
@@ -1485,7 +1480,7 @@ namespace GALVEFEN.PCForms_R4500
             catch (Exception err)
             {
                 // The diag constant identifies where in this routine the failure was reported.
-                _ = MessageBox.Show($"Error FrmFreqTables 300: " + err.Message + @" - diag: " + diag, @"GALVEFEN WinRec Status Box");
+                MessageBox.Show(@"Error FrmFreqTables 300: " + err.Message + @" - diag: " + diag, @"GALVEFEN WinRec Status Box");
                 dGVFreqs.CurrentCell.Value = "";
                 Refresh();
             }
@@ -1511,7 +1506,6 @@ namespace GALVEFEN.PCForms_R4500
             long lCurrent;
             long lNextValue;
             int iCol = dGVFreqs.CurrentCell.ColumnIndex;
-            _ = dGVFreqs.CurrentCell.RowIndex;
 
             if (frData.TxType == tFreqData.eTxType.Variable)
             {
