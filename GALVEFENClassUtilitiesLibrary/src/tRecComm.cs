@@ -2050,8 +2050,8 @@ namespace GALVEFEN.Class_Utilities_Library
 			iDefAerTimeOutHalfSecs = (int)Convert.ToDecimal(ConfigRec.strAerTimeOut);
 			MsgReply.bBuf[31] = (byte) (iDefAerTimeOutHalfSecs / 256);
 			MsgReply.bBuf[32] = (byte) (iDefAerTimeOutHalfSecs % 256);
-            // The R4500S and R8500S replace the aerial timeout in bytes 31..32 with the packed flag byte
-            // and the PR count; other models keep the timeout there.
+            // The R4500S and R8500S replace the aerial timeout in bytes 31..32 with the packed
+            // flag byte and the PR count; other models keep the timeout there.
             switch (ConfigRec.iModel)
             {
                 case (int)tInfo.eRecType.R4500S:
@@ -2075,9 +2075,9 @@ namespace GALVEFEN.Class_Utilities_Library
 					MsgReply.bBuf[32] = (byte) (iDefAerTimeOutHalfSecs % 256);
                     break;
             }
-			// The R4500N sends the NMFS period in bytes 33..34. The R4500C and R8500C send the coded flag (1
-			// unless the variable-period transmitter is chosen) and PR2. All others send PR1 and
-			// PR2.
+			// The R4500N sends the NMFS period in bytes 33..34. The R4500C and R8500C send the
+			// coded flag (1 unless the variable-period transmitter is chosen) and PR2. All others
+			// send PR1 and PR2.
 			switch (ConfigRec.iModel)
             {
                 case (int)tInfo.eRecType.R4500N:

@@ -1017,7 +1017,8 @@ namespace GALVEFEN.PCForms_R4500
             // First find the first selected column.
             iRow = 0;
             int iFirstSelected = 0;
-            // If nothing in the column is selected, iFirstSelected stays 0 and row 0 is the one removed.
+            // If nothing in the column is selected, iFirstSelected stays 0 and row 0 is the one
+            // removed.
             while (iRow < frData.iNumFreq)
             {
                 if (dGVFreqs.Rows[iRow].Cells[iCol].Selected)
