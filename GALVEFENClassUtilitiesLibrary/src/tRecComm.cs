@@ -2047,7 +2047,7 @@ namespace GALVEFEN.Class_Utilities_Library
 			iMaxStatHold = Convert.ToInt32(ConfigRec.strMaxStatHold);
 			MsgReply.bBuf[29] = (byte) (iMaxStatHold / 256);
 			MsgReply.bBuf[30] = (byte) (iMaxStatHold % 256);
-			iDefAerTimeOutHalfSecs = (int)Convert.ToDecimal(ConfigRec.strAerTimeOut);
+			iDefAerTimeOutHalfSecs = (int)(Convert.ToDecimal(ConfigRec.strAerTimeOut) * 2);
 			MsgReply.bBuf[31] = (byte) (iDefAerTimeOutHalfSecs / 256);
 			MsgReply.bBuf[32] = (byte) (iDefAerTimeOutHalfSecs % 256);
             // The R4500S and R8500S replace the aerial timeout in bytes 31..32 with the packed

@@ -34,6 +34,22 @@ namespace GALVEFEN.Tests
         }
 
         [Fact]
+        public void AerialTimeoutSentUnchangedReadsBackTheSame()
+        {
+            using (ReceiverStandIn receiver = new ReceiverStandIn("--model R4520C"))
+            {
+                receiver.Connect();
+                tRecComm Rec = receiver.Rec;
+                Rec.GetRecConfig();
+                Assert.Equal("5", Rec.ConfigRec.strAerTimeOut);
+                Rec.SendRecConfig();
+                Assert.Equal(tRecComm.eErrorType.NA, Rec.Error);
+                Rec.GetRecConfig();
+                Assert.Equal("5", Rec.ConfigRec.strAerTimeOut);
+            }
+        }
+
+        [Fact]
         public void SavedConfigurationFileReadsBackToTheSameRows()
         {
             tConfig config = new tConfig("R4500S");
